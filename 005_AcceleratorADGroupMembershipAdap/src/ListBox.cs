@@ -1,0 +1,9 @@
+namespace AcceleratorADGroupMembershipAdapterBusinessObjects
+{
+    /// <summary>
+    /// Has no members.
+    /// </summary>
+    internal class ListBox
+    {
+    }
+}

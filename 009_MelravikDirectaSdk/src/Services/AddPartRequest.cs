@@ -1,0 +1,23 @@
+using System.Diagnostics;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.ServiceModel;
+
+namespace Melravik.Directa.Sdk.Services {
+    [GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [DebuggerStepThroughAttribute()]
+    [EditorBrowsableAttribute(EditorBrowsableState.Advanced)]
+    [MessageContractAttribute(IsWrapped=false)]
+    internal partial class AddPartRequest {
+        
+        [MessageBodyMemberAttribute(Name="AddPart", Namespace="http://directa.melravik.com/DirectaApi/", Order=0)]
+        public Melravik.Directa.Sdk.Services.AddPartRequestBody Body;
+        
+        public AddPartRequest() {
+        }
+        
+        public AddPartRequest(Melravik.Directa.Sdk.Services.AddPartRequestBody Body) {
+            this.Body = Body;
+        }
+    }
+}

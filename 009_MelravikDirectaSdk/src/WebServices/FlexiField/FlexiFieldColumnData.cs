@@ -1,0 +1,14 @@
+using System;
+
+namespace Melravik.Directa.Sdk.WebServices.FlexiField
+{
+    /// <summary>
+    /// A single name and value pair for a column.
+    /// </summary>
+    [Serializable]
+    public class FlexiFieldColumnData
+    {
+        public string Name { get; set; }
+        public string Value { get; set; }
+    }
+}

@@ -1,0 +1,217 @@
+using System;
+using System.Collections.Generic;
+using System.Xml.Linq;
+using System.Xml;
+using Melravik.Directa.Sdk.Xml;
+
+/// <summary>
+/// Extensions for reading LINQ to XML trees in the kit's default namespace, plus a few
+/// namespace-free and writer/reader helpers.
+/// </summary>
+public static class XmlExtensions
+{
+    public static IEnumerable<XElement> BXmlElements(this XContainer container, string name)
+    {
+        return container.Elements(XBXmlDocument.DefXmlns + name);
+    }
+
+    public static IEnumerable<XElement> BXmlDescendants(this XContainer container, string name)
+    {
+        return container.Descendants(XBXmlDocument.DefXmlns + name);
+    }
+    public static XElement BXmlElement(this XContainer container, string name)
+    {
+        return container.Element(XBXmlDocument.DefXmlns + name);
+    }
+
+    public static void BXmlElementIfExists(this XContainer container, string name, Action<XElement> exists)
+    {
+
+        XElement eye = container.Element(XBXmlDocument.DefXmlns + name);
+        if (eye != null)
+        {
+            exists(eye);
+        }
+    }
+
+    /// <summary>
+    /// Walks a path of child names; once a step is missing the rest are skipped and null comes
+    /// back, so an empty list returns the container itself only if it is an XElement.
+    /// </summary>
+    public static XElement BXmlElement(this XContainer container, params string[] names)
+    {
+        XContainer current = container;
+        foreach (string n in names)
+        {
+            if (current != null)
+            {
+                current = current.Element(XBXmlDocument.DefXmlns + n);
+            }
+        }
+        return current as XElement;
+    }
+
+
+    /// <summary>
+    /// Looks up the name with no namespace, unlike the BXml helpers, so it only finds unqualified
+    /// elements.
+    /// </summary>
+    public static string ElementValue(this XContainer container, string name, string defaultValue)
+    {
+        XElement element = container.Element(name);
+        if (element != null)
+        {
+            return (string)element;
+        }
+        return defaultValue;
+    }
+
+
+    /// <summary>
+    /// Namespace-free lookup; returns default(T) (null for reference types) when the element is
+    /// absent.
+    /// </summary>
+    public static T IfElement<T>(this XContainer container, string name, Func<XElement, T> getValue)
+    {
+        XElement element = container.Element(name);
+        if (element != null)
+        {
+            return getValue(element);
+        }
+        return default(T);
+    }
+
+    public static void IfElement(this XContainer container, string name, Action<XElement> element)
+    {
+        XElement element2 = container.Element(name);
+        if (element2 != null)
+        {
+            element(element2);
+        }
+    }
+
+    public static string BXmlElementValue(this XContainer container,string name, string defaultValue)
+    {
+        XElement element = container.Element(XBXmlDocument.DefXmlns + name);
+        if (element != null)
+        {
+            return (string)element;
+        }
+        return defaultValue;
+    }
+
+    /// <summary>
+    /// Throws FormatException if the element text is not a valid xs:dateTime; only a missing
+    /// element yields the default.
+    /// </summary>
+    public static DateTime? BXmlElementValue(this XContainer container, string name, DateTime? defaultValue)
+    {
+        XElement element = container.Element(XBXmlDocument.DefXmlns + name);
+        if (element != null)
+        {
+            return (DateTime?)element;
+        }
+        return defaultValue;
+    }
+
+    /// <summary>
+    /// Throws FormatException when the element exists but its text is not an integer.
+    /// </summary>
+    public static int? BXmlElementValue(this XContainer container, string name, int? defaultValue)
+    {
+        XElement element = container.Element(XBXmlDocument.DefXmlns + name);
+        if (element != null)
+        {
+            return (int?)element;
+        }
+        return defaultValue;
+    }
+
+    /// <summary>
+    /// Throws NullReferenceException if the element is absent; use an overload with a default when
+    /// it may be missing.
+    /// </summary>
+    public static string BXmlElementValue(this XContainer container, string name)
+    {
+        XElement element = container.Element(XBXmlDocument.DefXmlns + name);
+        return element.Value;
+    }
+
+    public static string BXmlElementValue(this XContainer container, string name, string defaultValue, Func<XElement, string> elementExists)
+    {
+        XElement element = container.Element(XBXmlDocument.DefXmlns + name);
+        if (element != null)
+        {
+            return elementExists(element);
+        }
+        return defaultValue;
+    }
+
+    public static T BXmlElementValue<T>(this XContainer container, string name, T defaultValue, Converter<XElement,T> converter)
+    {
+        XElement element = container.Element(XBXmlDocument.DefXmlns + name);
+        if (element == null)
+        {
+            return defaultValue;
+        }
+        else
+        {
+            return converter(element);
+        }
+    }
+
+    /// <summary>
+    /// Gives "true" or "false", the lowercase form XML Schema booleans expect, where bool.ToString
+    /// gives "True".
+    /// </summary>
+    public static string ToXmlString(this bool value)
+    {
+        return value.ToString().ToLower();
+    }
+
+    public static void WriteCDataElement(this XmlWriter writer, string elemntName, string value)
+    {
+        writer.WriteStartElement(elemntName);
+        writer.WriteCData(value);
+        writer.WriteEndElement();
+    }
+
+    public static IEnumerable<XElement> GetBXmlXElements(this XmlReader reader, string elementName)
+    {
+        return reader.GetXElements(XBXmlDocument.DefXmlns + elementName);
+    }
+
+    /// <summary>
+    /// Lazily yields every matching element from the reader's current position onward, including
+    /// one the reader already sits on. Matching compares reader.Name, which carries any prefix, so
+    /// a prefixed element is missed.
+    /// </summary>
+    public static IEnumerable<XElement> GetXElements(this XmlReader reader, XName elementName)
+    {
+        if((reader.NodeType == XmlNodeType.Element) && (reader.Name == elementName.LocalName) && (reader.NamespaceURI == elementName.NamespaceName))
+        {
+            // ReadSubtree confines reading to this element; disposing it leaves the outer reader
+            // on the element's end tag so the loop carries on after it.
+            using(XmlReader subReader = reader.ReadSubtree()) 
+            {
+                subReader.Read();
+                yield return (XElement)XElement.ReadFrom(subReader); // returns the element and moves the
+                // subreader to the first node after the element
+            }
+        }
+
+        // Enumeration consumes the reader; it cannot be restarted or run twice.
+        while(!reader.EOF && reader.Read())
+        {
+            if((reader.NodeType == XmlNodeType.Element) && (reader.Name == elementName.LocalName) && (reader.NamespaceURI == elementName.NamespaceName))
+            {
+                using(XmlReader subReader = reader.ReadSubtree()) 
+                {
+                    subReader.Read();
+                    yield return (XElement)XElement.ReadFrom(subReader); // returns the element and moves
+                    // the subreader to the first node after the element
+                }
+            }
+        }
+    }
+}

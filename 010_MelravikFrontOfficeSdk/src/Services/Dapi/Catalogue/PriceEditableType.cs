@@ -1,0 +1,22 @@
+using System;
+using System.Runtime.Serialization;
+
+// ReSharper disable CheckNamespace
+
+namespace Melravik.FrontOffice.Sdk.Services.Dapi.Catalogue
+{
+    [Serializable]
+    [DataContract(Namespace="http://directa.melravik.com/DirectaApi/Catalogue/", Name="PriceEditableType")]
+    public enum PriceEditableType
+    {
+        /// <summary>
+        /// Role_Only keeps its underscore because the member name is the value sent over the wire.
+        /// </summary>
+        [EnumMember]
+        No,
+        [EnumMember]
+        Yes,
+        [EnumMember]
+        Role_Only
+    }
+}

@@ -1,0 +1,6 @@
+namespace Melravik.FrontOffice.Sdk.Web
+{
+    internal class NamespaceDoc
+    {
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+
+namespace Melravik.FrontOffice.Sdk.Web
+{
+    [Serializable]
+    public class ResponseData
+    {
+        public string ReturnHtml { get; set; }
+    }
+}
