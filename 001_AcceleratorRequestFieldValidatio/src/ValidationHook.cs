@@ -158,7 +158,7 @@ namespace AcceleratorRequestFieldValidation.BusinessObjects
                     if (string.Equals(validationConditionDetail[0], "LESSTHAN", StringComparison.OrdinalIgnoreCase))
                     {
                         // field is a 'datetime' field
-                        if (field.FieldType == FieldType.DateTime)
+                        if (field.FieldType == FieldType.Date)
                         {
                             // Empty dates are not checked. A missing compare field code after '|'
                             // throws on Split index, and an unknown code throws on the null
@@ -192,7 +192,7 @@ namespace AcceleratorRequestFieldValidation.BusinessObjects
                                 }
                             }
                         }
-                        else if (field.FieldType == FieldType.Integer)
+                        else if (field.FieldType == FieldType.Number)
                         {
                             int baseInt;
                             // Unlike the date branch there is no empty-value guard, but an empty
@@ -224,7 +224,7 @@ namespace AcceleratorRequestFieldValidation.BusinessObjects
                     if (string.Equals(validationConditionDetail[0], "MORETHAN", StringComparison.OrdinalIgnoreCase))
                     {
                         // field is a 'datetime' field
-                        if (field.FieldType == FieldType.DateTime)
+                        if (field.FieldType == FieldType.Date)
                         {
                           
                             // Mirror of LESSTHAN: an input strictly earlier than the compare date
@@ -253,7 +253,7 @@ namespace AcceleratorRequestFieldValidation.BusinessObjects
                                 }
                             }
                         }
-                        else if (field.FieldType == FieldType.Integer)
+                        else if (field.FieldType == FieldType.Number)
                         {
                             int baseInt;
                             var isBaseInt = int.TryParse(request.Fields.OfType<SingleValueField>().FirstOrDefault(i => i.Code == mapping.Value.Split('|')[1]).Value, out baseInt);

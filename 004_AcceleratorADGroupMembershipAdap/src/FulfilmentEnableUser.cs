@@ -1,7 +1,5 @@
-using Melravik.FrontOffice.Sdk.Attributes;
 using Melravik.FrontOffice.Sdk.Adapters.Fulfillment.V80;
 using AcceleratorADGroupMembershipAdapterBusinessObjects;
-using AcceleratorADGroupMembershipAdapterBusinessObjects.EntityClasses;
 
 
 namespace AcceleratorADGroupMembershipAdapter

@@ -15,8 +15,8 @@ namespace AcceleratorADGroupMembershipAdapter
             // With width 0 the Code column carries the key value without taking display space, and
             // Name is the column users see.
             fieldConfiguration.Columns = new List<FlexiFieldColumn> {
-                new FlexiFieldColumn { ColumnType=FlexiFieldColumnType.Text, Heading = "Code", Name = "Code", Width = 0}, 
-                new FlexiFieldColumn { ColumnType=FlexiFieldColumnType.Text, Heading = "Name", Name = "Name", Width = 200 }
+                new FlexiFieldColumn { ColumnType=FlexiFieldColumnType.String, Heading = "Code", Name = "Code", Width = 0}, 
+                new FlexiFieldColumn { ColumnType=FlexiFieldColumnType.String, Heading = "Name", Name = "Name", Width = 200 }
             };
             // Both the key and display names must match a column Name above, or the field cannot
             // resolve its selection.

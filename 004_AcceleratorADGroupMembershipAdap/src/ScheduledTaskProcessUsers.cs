@@ -1,5 +1,4 @@
 using Melravik.FrontOffice.Sdk.Adapters.Task.V80;
-using Melravik.FrontOffice.Sdk.Attributes;
 
 using AcceleratorADGroupMembershipAdapterBusinessObjects;
 

@@ -8,9 +8,11 @@ namespace Melravik.FrontOffice.Sdk.Diagnostics
     /// Wraps the "FrontOfficeSdk" TraceSource. It only builds messages when the switch allows the
     /// level, and it tags events with a logical activity id.
     /// </summary>
-    internal class DiagnosticTrace
+    internal class DiagnosticTrace : IDiagnosticTrace
     {
         public static readonly DiagnosticTrace Sdk = new DiagnosticTrace("FrontOfficeSdk");
+
+        public static readonly DiagnosticTrace Default = Sdk;
 
         private readonly TraceSource TraceSource;
 
@@ -31,6 +33,11 @@ namespace Melravik.FrontOffice.Sdk.Diagnostics
             {
                 CallContext.LogicalSetData("FrontOffice.ActivityId",value);
             }
+        }
+
+        public bool ShouldTrace(TraceEventType eventType)
+        {
+            return this.TraceSource.Switch.ShouldTrace(eventType);
         }
 
         public void StartActivityContext()

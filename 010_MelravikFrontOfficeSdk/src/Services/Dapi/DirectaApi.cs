@@ -440,22 +440,22 @@ namespace Melravik.FrontOffice.Sdk.Services.Dapi
 
         #region Organisation
 
-        public Client GetClient(int clientId)
+        public Organisation.Client GetClient(int clientId)
         {
             return Provider.GetClient(clientId);
         }
 
-        public Client GetClientByCustomerCode(string customerCode)
+        public Organisation.Client GetClientByCustomerCode(string customerCode)
         {
             return Provider.GetClientByCustomerCode(customerCode);
         }
 
-        public List<Client> GetChildClients(int parentClientId)
+        public List<Organisation.Client> GetChildClients(int parentClientId)
         {
             return Provider.GetChildClients(parentClientId);
         }
 
-        public List<Client> GetAllClients()
+        public List<Organisation.Client> GetAllClients()
         {
             return Provider.GetAllClients();
         }
@@ -470,12 +470,12 @@ namespace Melravik.FrontOffice.Sdk.Services.Dapi
             Provider.CreateUser(newUser);
         }
 
-        public void UpdateUser(User user)
+        public void UpdateUser(Organisation.User user)
         {
             Provider.UpdateUser(user);
         }
 
-        public User GetUser(string userId)
+        public Organisation.User GetUser(string userId)
         {
             return Provider.GetUser(userId);
         }
@@ -655,7 +655,7 @@ namespace Melravik.FrontOffice.Sdk.Services.Dapi
             Provider.SetRequestTypeActive(requestTypeCode, setActive);
         }
 
-        public void UpdateClient(Client client)
+        public void UpdateClient(Organisation.Client client)
         {
             Provider.UpdateClient(client);
         }
@@ -693,7 +693,7 @@ namespace Melravik.FrontOffice.Sdk.Services.Dapi
 
     [Serializable]
     [System.Runtime.Serialization.CollectionDataContractAttribute(Name = "ArrayOfClient", Namespace = "http://directa.melravik.com/DirectaApi/", ItemName = "Client")]
-    public class ArrayOfClient : List<Client>
+    public class ArrayOfClient : List<Organisation.Client>
     {
         public ArrayOfClient() { }
     }

@@ -1,8 +1,6 @@
 using System;
 using System.Xml.Linq;
 using Melravik.FrontOffice.Sdk.Adapters.Catalog.V1;
-using Melravik.FrontOffice.Sdk.Adapters.PunchOut.V51;
-using Melravik.FrontOffice.Sdk.Adapters.Request.V5;
 using Melravik.FrontOffice.Sdk.Xml;
 
 namespace Melravik.FrontOffice.Sdk.Adapters.AppStore.V80 {

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using Melravik.FrontOffice.Sdk.Adapters.PunchOut.V51;
 using Melravik.FrontOffice.Sdk.Xml;
 using Melravik.FrontOffice.Sdk.Services.Dapi.Request.V5;
 

@@ -1,7 +1,5 @@
 using System.ServiceModel;
 using System.ServiceModel.Activation;
-using Melravik.FrontOffice.Sdk.Adapters.Administration.V5;
-using Melravik.FrontOffice.Sdk.Services.WebservicesV51;
 
 
 namespace Melravik.FrontOffice.Sdk.Adapters.AppStore.V80 {

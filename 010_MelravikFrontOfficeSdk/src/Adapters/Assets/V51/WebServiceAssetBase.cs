@@ -3,8 +3,6 @@ using System.Xml;
 using System.ServiceModel;
 using System.ServiceModel.Activation;
 
-using Melravik.FrontOffice.Sdk.Adapters.Administration.V5;
-using Melravik.FrontOffice.Sdk.Services.WebservicesV51;
 
 namespace Melravik.FrontOffice.Sdk.Adapters.Assets.V51 {
 	/// <summary>

@@ -1,6 +1,5 @@
 using System.ServiceModel;
 using System.ServiceModel.Activation;
-using Melravik.FrontOffice.Sdk.WebService.Attributes;
 using Melravik.FrontOffice.Sdk.Xml;
 
 namespace Melravik.FrontOffice.Sdk.Adapters.FlexiField.V71

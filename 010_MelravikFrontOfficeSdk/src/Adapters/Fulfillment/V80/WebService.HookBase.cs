@@ -1,7 +1,6 @@
 using System.Web;
 using System.ServiceModel;
 using System.ServiceModel.Activation;
-using Melravik.FrontOffice.Sdk.PowerShell;
 using System.Ext;
 using Melravik.FrontOffice.Sdk.Diagnostics;
 

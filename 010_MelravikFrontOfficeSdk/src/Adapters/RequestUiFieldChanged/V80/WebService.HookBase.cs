@@ -1,7 +1,6 @@
 using System.Web;
 using System.ServiceModel;
 using System.Ext;
-using Melravik.FrontOffice.Sdk.PowerShell;
 
 namespace Melravik.FrontOffice.Sdk.Adapters.RequestUiFieldChanged.V80
 {

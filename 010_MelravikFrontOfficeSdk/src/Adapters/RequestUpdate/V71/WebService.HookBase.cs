@@ -2,7 +2,6 @@ using System.Web;
 using System.ServiceModel;
 using System.Ext;
 using Melravik.FrontOffice.Sdk.Xml;
-using Melravik.FrontOffice.Sdk.PowerShell;
 using System.ServiceModel.Activation;
 using Melravik.FrontOffice.Sdk.Diagnostics;
 

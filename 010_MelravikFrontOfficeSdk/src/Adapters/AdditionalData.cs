@@ -1,7 +1,7 @@
 using System.Web;
 using System.ServiceModel;
 
-namespace Melravik.Directa.Sdk.WebServices
+namespace Melravik.FrontOffice.Sdk.Adapters
 {
     /// <summary>
     /// Caller address details taken from SOAP headers of the current operation.

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Melravik.Directa.Sdk.Request;
+using Melravik.FrontOffice.Sdk.Services.Dapi.Request.V5;
 
 /// <summary>
 /// Builders for request objects from LINQ to XML elements. Collection builders return an empty list
@@ -95,23 +95,45 @@ internal static class RequestXmlDeserializeHelper
                         OriginalPartNumber = (string)requestItemElm.BXmlElement("OriginalPartNumber"),
                         OriginalPrice = CreateCurrencyValue(requestItemElm.BXmlElement("OriginalPrice")),
                         Assets = CreateAssets(requestItemElm.BXmlElement("Assets")),
-                        UserFields = CreateUserFields(requestItemElm.BXmlElement("UserFields"))
+                        Fields = CreateUserFields(requestItemElm.BXmlElement("UserFields"))
                     })
             .ToList();
     }
 
-    public static List<UserField> CreateUserFields(this System.Xml.Linq.XElement element)
+    /// <summary>
+    /// Suppliers keep document order, each with its own fields.
+    /// </summary>
+    public static List<Supplier> CreateSuppliers(this System.Xml.Linq.XElement element)
     {
         if (element == null)
         {
-            return new List<UserField>();
+            return new List<Supplier>();
+        }
+
+        return element
+            .BXmlElements("Supplier")
+            .Select(supplierElm => new Supplier
+                    {
+                        Code = (string)supplierElm.BXmlElement("SupplierCode"),
+                        Name = supplierElm.BXmlElementValue("SupplierName", string.Empty),
+                        PONumber = supplierElm.BXmlElementValue("PONumber", string.Empty),
+                        Fields = CreateUserFields(supplierElm.BXmlElement("UserFields"))
+                    })
+            .ToList();
+    }
+
+    public static FieldList CreateUserFields(this System.Xml.Linq.XElement element)
+    {
+        if (element == null)
+        {
+            return new FieldList();
         }
 
         // A UserField with none of the recognised children becomes a null entry in this list.
-        return element.BXmlElements("UserField").Select(field => CreateUserField(field)).ToList();
+        return new FieldList(element.BXmlElements("UserField").Select(field => CreateUserField(field)));
     }
 
-    public static UserField CreateUserField(this System.Xml.Linq.XElement element)
+    public static Field CreateUserField(this System.Xml.Linq.XElement element)
     {
         if (element == null)
         {
@@ -120,29 +142,29 @@ internal static class RequestXmlDeserializeHelper
 
         // Each callback that runs replaces userField, so when one element carries several kinds,
         // the later check wins: SingleValueType over User over Address over Assets.
-        UserField userField = null;
+        Field userField = null;
         element.BXmlElementIfExists(
             "Assets", 
-            elm => userField = new AssetUserField { Assets = CreateAssets(elm) });
+            elm => userField = new AssetField { Assets = CreateAssets(elm) });
 
         element.BXmlElementIfExists(
             "Address", 
-            elm => userField = new AddressUserField { Address = CreateAddress(elm) });
+            elm => userField = new AddressField { Address = CreateAddress(elm) });
 
         element.BXmlElementIfExists(
             "User", 
-            elm => userField = new UserUserField { User = CreateUser(elm) });
+            elm => userField = new UserField { User = CreateUser(elm) });
 
         // This Enum.Parse is case-sensitive, unlike ToEnum. An unknown Type name throws
         // ArgumentException, and a null Type value throws ArgumentNullException.
         element.BXmlElementIfExists(
             "SingleValueType", 
             elm =>
-            userField = new SingleValueUserField
+            userField = new SingleValueField
                             {
                                 FieldType =
-                                    (UserFieldType)
-                                    Enum.Parse(typeof(UserFieldType), (string)elm.BXmlElement("Type")),
+                                    (FieldType)
+                                    Enum.Parse(typeof(FieldType), (string)elm.BXmlElement("Type")),
                                               Value = (string)elm.BXmlElement("Value")
                                           });
         
@@ -233,20 +255,6 @@ internal static class RequestXmlDeserializeHelper
                            element.BXmlElementValue("AddressPostCode", string.Empty),
                        CountryCode =
                            element.BXmlElementValue("CountryCode", string.Empty)
-                   };
-    }
-
-    public static Division CreateDivision(this System.Xml.Linq.XElement element)
-    {
-        if (element == null || !element.HasElements)
-        {
-            return null;
-        }
-
-        return new Division
-                   {
-                       Code = (string)element.BXmlElement("DivisionCode"),
-                       Name = (string)element.BXmlElement("DivisionName")
                    };
     }
 

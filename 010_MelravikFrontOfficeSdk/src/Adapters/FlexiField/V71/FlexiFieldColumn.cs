@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace Melravik.Directa.Sdk.WebServices.FlexiField
+namespace Melravik.FrontOffice.Sdk.Adapters.FlexiField.V71
 {
     /// <summary>
     /// A grid column definition with optional per-culture headings and widths.

@@ -1,6 +1,6 @@
 using System;
 
-namespace Melravik.Directa.Sdk.WebServices.FlexiField
+namespace Melravik.FrontOffice.Sdk.Adapters.FlexiField.V71
 {
     /// <summary>
     /// A single name and value pair for a column.

@@ -1,6 +1,6 @@
 using System;
 
-namespace Melravik.Directa.Sdk.WebServices.FlexiField
+namespace Melravik.FrontOffice.Sdk.Adapters.FlexiField.V71
 {
     /// <summary>
     /// Ties a localized column layout to one culture code.

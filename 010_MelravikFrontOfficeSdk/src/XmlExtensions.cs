@@ -1,8 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Xml.Linq;
 using System.Xml;
-using Melravik.Directa.Sdk.Xml;
+using Melravik.FrontOffice.Sdk.Xml;
 
 /// <summary>
 /// Extensions for reading LINQ to XML trees in the kit's default namespace, plus a few
@@ -32,6 +33,30 @@ public static class XmlExtensions
         {
             exists(eye);
         }
+    }
+
+    /// <summary>
+    /// Calls exists with the element, or notExists with the path the element was expected at.
+    /// </summary>
+    public static void BXmlElementIfExistsElse(this XElement container, string name, Action<XElement> exists, Action<string> notExists)
+    {
+        XElement element = container.Element(XBXmlDocument.DefXmlns + name);
+        if (element != null)
+        {
+            exists(element);
+        }
+        else
+        {
+            notExists(container.Path() + "/" + name);
+        }
+    }
+
+    /// <summary>
+    /// The element's local names from the root down, e.g. "/bXML/Request/RequestHeader".
+    /// </summary>
+    public static string Path(this XElement element)
+    {
+        return string.Concat(element.AncestorsAndSelf().Reverse().Select(e => "/" + e.Name.LocalName));
     }
 
     /// <summary>
@@ -145,6 +170,15 @@ public static class XmlExtensions
             return elementExists(element);
         }
         return defaultValue;
+    }
+
+    /// <summary>
+    /// Converts the element's text to T (or to the type a nullable T wraps) in the invariant
+    /// culture; a missing element yields the default.
+    /// </summary>
+    public static T BXmlElementValue<T>(this XContainer container, string name, T defaultValue)
+    {
+        return container.BXmlElementValue(name, defaultValue, element => (T)Convert.ChangeType(element.Value, Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T), System.Globalization.CultureInfo.InvariantCulture));
     }
 
     public static T BXmlElementValue<T>(this XContainer container, string name, T defaultValue, Converter<XElement,T> converter)
