@@ -182,7 +182,7 @@ public static class ErrorLogging
 	/// </summary>
 	/// <param name="exception">The exception.</param>
 	/// <returns>In a flat list</returns>
-	private static IEnumerable<Exception> GetAllExceptions(this Exception exception)
+	internal static IEnumerable<Exception> GetAllExceptions(this Exception exception)
 	{
 		// Only the InnerException chain is followed. Further inner exceptions of an
 		// AggregateException are not visited.

@@ -3,7 +3,6 @@ using System.Reflection;
 using System.ServiceModel;
 using System.Web;
 
-using Melravik.FrontOffice.Sdk.Adapters.Administration.V5;
 using Melravik.FrontOffice.Sdk.Diagnostics;
 using Melravik.FrontOffice.Sdk.PowerShell;
 

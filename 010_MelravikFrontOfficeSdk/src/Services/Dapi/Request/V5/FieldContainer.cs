@@ -34,10 +34,18 @@ namespace Melravik.FrontOffice.Sdk.Services.Dapi.Request.V5
         }
 
         /// <summary>
-        /// Each public property of the object is a field code, its value the new field value.
+        /// Each public property of the object is a field code, its value the new field value. An
+        /// array or list of FieldValue (which C# binds here rather than to the IEnumerable overload)
+        /// is sent as it is.
         /// </summary>
         public void UpdateFieldValues<T>(T anonObject, bool throwIfFieldNotfound = false)
         {
+            var fieldValues = anonObject as IEnumerable<FieldValue>;
+            if (fieldValues != null)
+            {
+                UpdateFieldValues(fieldValues, throwIfFieldNotfound);
+                return;
+            }
             UpdateFieldValues(anonObject.GetType().GetProperties().Select(p => new FieldValue(p.Name, Convert.ToString(p.GetValue(anonObject, null)))), throwIfFieldNotfound);
         }
 

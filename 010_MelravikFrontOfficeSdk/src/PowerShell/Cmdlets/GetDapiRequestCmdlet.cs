@@ -1,9 +1,9 @@
 using System;
 using System.Management.Automation;
-using Melravik.Directa.Sdk.Services;
-using Melravik.Directa.Sdk.Request;
+using Melravik.FrontOffice.Sdk.Services.Dapi;
+using Melravik.FrontOffice.Sdk.Services.Dapi.Request.V5;
 
-namespace Melravik.Directa.Sdk.PowerShell.Cmdlets
+namespace Melravik.FrontOffice.Sdk.PowerShell.Cmdlets
 {
 	/// <summary>
 	/// Fetches a single request by id and writes it to the pipeline.
@@ -23,7 +23,7 @@ namespace Melravik.Directa.Sdk.PowerShell.Cmdlets
 
 		protected override void ProcessRecord()
 		{
-			DirectaRequest request = DirectaApi.GetRequest(RequestId);
+			DirectaRequest request = DirectaApi.GetRequestV5(RequestId);
 			WriteObject(request);
 		}
 	}

@@ -2,7 +2,7 @@ using System;
 using System.Management.Automation;
 using System.Runtime.Caching;
 
-namespace Melravik.Directa.Sdk.PowerShell.Cmdlets
+namespace Melravik.FrontOffice.Sdk.PowerShell.Cmdlets
 {
     /// <summary>
     /// Returns the cached value for CacheKey, or runs OnCacheMiss and caches the result in

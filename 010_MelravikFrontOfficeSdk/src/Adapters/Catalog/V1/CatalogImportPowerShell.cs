@@ -1,13 +1,13 @@
 using System;
-using Melravik.Directa.Sdk.PowerShell;
+using Melravik.FrontOffice.Sdk.PowerShell;
 using System.Reflection;
-using Melravik.Directa.Sdk.Diagnostics;
+using Melravik.FrontOffice.Sdk.Diagnostics;
 using System.Web;
-using Melravik.Directa.Sdk.PowerShell.Cmdlets;
+using Melravik.FrontOffice.Sdk.PowerShell.Cmdlets;
 
-namespace Melravik.Directa.Sdk.WebServices.Catalog
+namespace Melravik.FrontOffice.Sdk.Adapters.Catalog.V1
 {
-    public class CatalogImportV1PowerShell : WebServiceCatalogImportBase_V1
+    public class CatalogImportPowerShell : WebServiceCatalogImportBase
     {
         /// <summary>
         /// Runs Initial.ps1 from the script root for the requested page; the script reads
@@ -17,7 +17,7 @@ namespace Melravik.Directa.Sdk.WebServices.Catalog
         protected override CatalogData CreateCatalog(string parameters, ref bool theresMore, ref string optionalState)
         {
             // Needs an ASP.NET request context; HttpContext.Current is dereferenced directly.
-            var workingDirectory = PowerShellRunner.GetDefaultScriptRoot(HttpContext.Current.Request.PhysicalPath);
+            var workingDirectory = PowerShellRunner.GetScriptRoot(HttpContext.Current.Request.PhysicalPath);
             TraceWriter.Current.StartActivityContext();
 
             TraceWriter.Current.AsVerbose("Catalog Import begin '{0}'", workingDirectory);
@@ -33,7 +33,7 @@ namespace Melravik.Directa.Sdk.WebServices.Catalog
                     .AddVariable("TheresMore", theresMore)
                     .AddVariable("OptionalState", optionalState)
                     .AddVariable("CatalogData", catalogData)
-                    .Run(initialScript: "Initial.ps1");
+                    .Run(scriptCommand: "Initial.ps1");
 
                 theresMore = runspace.GetVariableValue<bool>("TheresMore");
                 optionalState = runspace.GetVariableValue<string>("OptionalState");

@@ -1,8 +1,8 @@
 using System;
 using System.Management.Automation;
-using Melravik.Directa.Sdk.Services;
+using Melravik.FrontOffice.Sdk.Services.Dapi;
 
-namespace Melravik.Directa.Sdk.PowerShell.Cmdlets
+namespace Melravik.FrontOffice.Sdk.PowerShell.Cmdlets
 {
     /// <summary>
     /// Writes one setting value; with Optional set, a missing setting yields an empty string

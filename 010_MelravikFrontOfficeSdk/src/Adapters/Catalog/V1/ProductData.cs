@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace Melravik.Directa.Sdk.WebServices.Catalog
+namespace Melravik.FrontOffice.Sdk.Adapters.Catalog.V1
 {
     /// <summary>
     /// One catalog entry; null or absent values are left out of the generated XML.

@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;
-using Melravik.Directa.Sdk.Xml;
+using Melravik.FrontOffice.Sdk.Xml;
 using System.ServiceModel;
 
-namespace Melravik.Directa.Sdk.WebServices.Catalog
+namespace Melravik.FrontOffice.Sdk.Adapters.Catalog.V1
 {
     /// <summary>
     /// Holds the products returned for one catalog request; ToXml turns them into the Catalog

@@ -1,8 +1,9 @@
 using System;
 using System.Management.Automation;
-using Melravik.Directa.Sdk.Services;
+using Melravik.FrontOffice.Sdk.Services.Dapi;
+using Melravik.FrontOffice.Sdk.Services.Dapi.Settings;
 
-namespace Melravik.Directa.Sdk.PowerShell.Cmdlets
+namespace Melravik.FrontOffice.Sdk.PowerShell.Cmdlets
 {
     /// <summary>
     /// Writes all integration settings, scoped to ClientId when given, otherwise a null id is

@@ -1,16 +1,16 @@
 using System;
 using System.Reflection;
 using System.Web;
-using Melravik.Directa.Sdk.Diagnostics;
-using Melravik.Directa.Sdk.PowerShell;
+using Melravik.FrontOffice.Sdk.Diagnostics;
+using Melravik.FrontOffice.Sdk.PowerShell;
 
-namespace Melravik.Directa.Sdk.WebServices.Assets
+namespace Melravik.FrontOffice.Sdk.Adapters.Assets.V51
 {
 	/// <summary>
 	/// Adapter whose asset list comes from running Initial.ps1 in the script folder next to the
 	/// requested page.
 	/// </summary>
-	public class AssetV51PowerShell : WebServiceAssetBase_V51
+	public class AssetPowerShell : WebServiceAssetBase
 	{
 		public override AssetList GetAssetList( string userID, string userEmailAddress, string externalSystemID,
 												string clientID, int pageSize, int pageNo, string stringFilterValue,
@@ -18,7 +18,7 @@ namespace Melravik.Directa.Sdk.WebServices.Assets
 												string isoLanguageCode, out int totalRecords )
 		{
 			// Needs an HTTP request context; outside ASP.NET, HttpContext.Current is null.
-			var scriptRoot = PowerShellRunner.GetDefaultScriptRoot( HttpContext.Current.Request.PhysicalPath );
+			var scriptRoot = PowerShellRunner.GetScriptRoot( HttpContext.Current.Request.PhysicalPath );
 			TraceWriter.Current.StartActivityContext();
 			TraceWriter.Current.AsVerbose( "Asset adapter begin '{0}'", scriptRoot );
 

@@ -5,7 +5,7 @@ using System.Linq;
 using System.Management.Automation;
 
 
-namespace Melravik.Directa.Sdk.PowerShell.Cmdlets
+namespace Melravik.FrontOffice.Sdk.PowerShell.Cmdlets
 {
 	/// <summary>
 	/// Runs an external program hidden, captures its output streams and writes a ProcessResult; a

@@ -1,7 +1,7 @@
 using System.ServiceModel;
 using System.ServiceModel.Activation;
 
-namespace Melravik.Directa.Sdk.WebServices.Catalog
+namespace Melravik.FrontOffice.Sdk.Adapters.Catalog.V1
 {
     /// <summary>
     /// XmlSerializer in document/literal style keeps the wire format fixed for existing clients in
@@ -10,7 +10,7 @@ namespace Melravik.Directa.Sdk.WebServices.Catalog
     [ServiceBehavior(Namespace = "http://directa.melravik.com/ExternalSystemWS/")]
     [AspNetCompatibilityRequirements(RequirementsMode = AspNetCompatibilityRequirementsMode.Allowed)]
     [XmlSerializerFormat(Style = OperationFormatStyle.Document, Use = OperationFormatUse.Literal)]
-    public abstract class WebServiceCatalogImportBase_V1 : IWebServiceCatalogImport_V1
+    public abstract class WebServiceCatalogImportBase : IWebServiceCatalogImport
     {
         #region IWebServiceCatalogImport_V1 Members
 

@@ -1,0 +1,1 @@
+# Script of the runner tests (PowerShellRunnerTests): they check that the runner finds it.
