@@ -13,9 +13,9 @@ dotnet build Melravik.slnx -nologo -v q
 bash stubs/ldap/slapd.sh start
 bash stubs/mariadb/mariadb.sh start
 
-wait_for() { # url
+wait_for() { # url [curl options]
     for i in $(seq 1 60); do
-        curl -s -o /dev/null -m 30 "$1" && return 0
+        curl -s -o /dev/null -m 30 "${@:2}" "$1" && return 0
         sleep 1
     done
     echo "no answer from $1" >&2
@@ -30,10 +30,11 @@ fastcgi-mono-server4 /applications=/:"$PWD/web" /socket=tcp:127.0.0.1:$FASTCGI_P
 echo $! > "$RUN_DIR/fastcgi.pid"
 sed "s|@RUN_DIR@|$RUN_DIR|g; s|@WEB_PORT@|$WEB_PORT|; s|@FASTCGI_PORT@|$FASTCGI_PORT|; s|@WEB_ROOT@|$PWD/web|" web/nginx.conf.template > "$RUN_DIR/nginx/nginx.conf"
 nginx -c "$RUN_DIR/nginx/nginx.conf"
-wait_for "http://127.0.0.1:$WEB_PORT/ScheduledTaskProcessUsers.svc"
+wait_for "http://127.0.0.1:$WEB_PORT/ScheduledTaskProcessUsers.svc" -f
 
 echo "FrontOffice stand-in (DAPI): http://127.0.0.1:$DAPI_PORT/dapi.svc  (log: $RUN_DIR/frontoffice.log)"
 echo "Hooks:"
 for svc in web/*.svc web/*/*.svc; do
     [ -e "$svc" ] && echo "  http://127.0.0.1:$WEB_PORT/${svc#web/}"
 done
+exit 0

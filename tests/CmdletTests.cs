@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Linq;
 using System.Management.Automation;
 using System.Management.Automation.Runspaces;
@@ -8,6 +9,8 @@ using System.Text;
 using System.Threading.Tasks;
 using Melravik.FrontOffice.Sdk.PowerShell.Cmdlets;
 using Melravik.FrontOffice.Sdk.Services.Dapi;
+using Melravik.FrontOffice.Sdk.Services.Dapi.Request.V5;
+using Melravik.FrontOffice.Sdk.Services.Dapi.Settings;
 using Xunit;
 
 namespace Melravik.Tests
@@ -125,6 +128,51 @@ namespace Melravik.Tests
                 Assert.Equal(1, misses);
                 Assert.Equal(TimeSpan.FromMinutes(5), runspace.SessionStateProxy.GetVariable("CacheDataLongevity"));
             }
+        }
+    }
+
+    /// <summary>
+    /// The DAPI cmdlets against the FrontOffice stand-in's sample data.
+    /// </summary>
+    [Collection("FrontOffice")]
+    public class DapiCmdletTests
+    {
+        private readonly DirectaApi api = DirectaApi.CreateUsingBasicAuthentication(ConfigurationManager.AppSettings["DapiUrl"], "dapiuser", "dapipassword");
+
+        public DapiCmdletTests(FrontOfficeFixture frontOffice)
+        {
+        }
+
+        [Fact]
+        public void GetDapiRequestReadsTheRequest()
+        {
+            var request = (DirectaRequest)new GetDapiRequestCmdlet { DirectaApi = api, RequestId = 1001 }.Invoke().Cast<object>().Single();
+
+            Assert.Equal(1001, request.RequestId);
+            Assert.Equal("NEWHIRE", request.RequestType.Code);
+        }
+
+        [Theory]
+        [InlineData(null, "support@melravik.test")]
+        [InlineData(7, "support@acme.test")]
+        public void GetDapiIntegrationSettingsLaysTheClientsSettingsOverTheGlobalOnes(int? clientId, string supportEmail)
+        {
+            var settings = (IntegrationSettings)new GetDapiIntegrationSettingsCmdlet { DirectaApi = api, ClientId = clientId }.Invoke().Cast<object>().Single();
+
+            Assert.Equal(supportEmail, settings.FindSection("Portal").FindSetting("SupportEmail").Value);
+            Assert.Equal("Test", settings.FindSection("Portal").FindSetting("Environment").Value);
+        }
+
+        [Theory]
+        [InlineData("SupportEmail", null, false, "support@melravik.test")]
+        [InlineData("SupportEmail", 7, false, "support@acme.test")]
+        [InlineData("Environment", 7, false, "Test")]
+        [InlineData("Missing", null, true, "")]
+        public void GetDapiIntegrationSettingValueReadsTheClientsValueOrTheGlobalOne(string settingName, int? clientId, bool optional, string value)
+        {
+            var cmdlet = new GetDapiIntegrationSettingValueCmdlet { DirectaApi = api, SectionName = "Portal", SettingName = settingName, ClientId = clientId, Optional = optional };
+
+            Assert.Equal(value, cmdlet.Invoke().Cast<object>().Single());
         }
     }
 }

@@ -20,6 +20,16 @@ namespace Melravik.Tests
 
         public DapiStandIn StandIn { get; private set; }
 
+        /// <summary>
+        /// Serves another data file of data/ from now on (sample-data.xml: afresh), dropping what
+        /// was written.
+        /// </summary>
+        public void Serve(string dataFile)
+        {
+            StandIn.Dispose();
+            StandIn = DapiStandIn.Start(System.IO.Path.Combine("data", dataFile), ConfigurationManager.AppSettings["DapiUrl"]);
+        }
+
         public string[] AuditsOf(int requestId)
         {
             return StandIn.Audits.Where(a => a.RequestId == requestId).Select(a => a.Text).ToArray();

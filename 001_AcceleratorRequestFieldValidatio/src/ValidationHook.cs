@@ -60,7 +60,7 @@ namespace AcceleratorRequestFieldValidation.BusinessObjects
 
             // This only throws when both the type-specific map and the DEFAULT map are absent.
             if (requestTypeMap == null)
-                throw new ApplicationException(string.Format("Please configure integration section: AcceleratorRequestFieldValidation_Maps_{0} or AcceleratorRequestFieldValidation_Maps_DEFAULTS", request.RequestType.Code));
+                throw new ApplicationException(string.Format("Please configure integration section: AcceleratorRequestFieldValidation_Maps_{0} or AcceleratorRequestFieldValidation_Maps_DEFAULT", request.RequestType.Code));
 
             // =======================================================================================================
             // Validate Request based on mapping definitions

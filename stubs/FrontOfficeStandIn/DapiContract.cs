@@ -43,5 +43,11 @@ namespace FrontOfficeStandIn
 
         [OperationContract(Action = "http://directa.melravik.com/DirectaApi/CreateRequest", ReplyAction = "http://directa.melravik.com/DirectaApi/CreateRequest")]
         string CreateRequest(string requestCreationXml);
+
+        [OperationContract(Action = "http://directa.melravik.com/DirectaApi/GetIntegrationSettingValueForClient", ReplyAction = "http://directa.melravik.com/DirectaApi/GetIntegrationSettingValueForClient")]
+        string GetIntegrationSettingValueForClient(int clientId, string sectionName, string settingName);
+
+        [OperationContract(Action = "http://directa.melravik.com/DirectaApi/GetSecuredPropertyValue", ReplyAction = "http://directa.melravik.com/DirectaApi/GetSecuredPropertyValue")]
+        string GetSecuredPropertyValue(string securityToken, string propertyName);
     }
 }

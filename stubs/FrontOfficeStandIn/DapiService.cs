@@ -251,6 +251,62 @@ namespace FrontOfficeStandIn
             return settings;
         }
 
+        /// <summary>
+        /// The client's value where that client's section has the setting, the global one
+        /// otherwise.
+        /// </summary>
+        public string GetIntegrationSettingValueForClient(int clientId, string sectionName, string settingName)
+        {
+            XElement setting = Sections(clientId).Where(s => Same((string)s.Attribute("name"), sectionName))
+                .Elements("Setting").FirstOrDefault(s => Same((string)s.Attribute("name"), settingName))
+                ?? FindGlobalSetting(sectionName, settingName);
+            if (setting == null)
+            {
+                throw Fault("Integration setting {0} of section {1} does not exist", settingName, sectionName);
+            }
+
+            return setting.Value;
+        }
+
+        /// <summary>
+        /// A property of the session a security token (SecurityTokens/Token) stands for: User* and
+        /// CatalogueUser* are read from the token's user and catalogue user (the user when it names
+        /// none), their TimeZoneInfoId from the token, WebSiteRoot from SecurityTokens. An unknown
+        /// token fails.
+        /// </summary>
+        public string GetSecuredPropertyValue(string securityToken, string propertyName)
+        {
+            XElement tokens = data.Element("SecurityTokens");
+            XElement token = tokens == null ? null : tokens.Elements("Token").FirstOrDefault(t => (string)t.Attribute("value") == securityToken);
+            if (token == null)
+            {
+                throw Fault("Security token '{0}' is not valid", securityToken);
+            }
+
+            if (Same(propertyName, "WebSiteRoot"))
+            {
+                return (string)tokens.Attribute("webSiteRoot");
+            }
+
+            string prefix = propertyName.StartsWith("CatalogueUser", StringComparison.OrdinalIgnoreCase) ? "CatalogueUser" : "User";
+            XElement user = FindUser((string)token.Attribute(prefix == "User" ? "userId" : "catalogueUserId") ?? (string)token.Attribute("userId"));
+            if (user == null)
+            {
+                throw Fault("The user of security token '{0}' does not exist", securityToken);
+            }
+
+            switch (propertyName.StartsWith(prefix, StringComparison.OrdinalIgnoreCase) ? propertyName.Substring(prefix.Length).ToLowerInvariant() : null)
+            {
+                case "id": return (string)user.Attribute("id");
+                case "name": return (string)user.Attribute("name");
+                case "email": return (string)user.Attribute("email");
+                case "culture": return (string)user.Attribute("cultureCode");
+                case "clientid": return (string)user.Attribute("clientId") ?? string.Empty;
+                case "timezoneinfoid": return (string)token.Attribute("timeZoneInfoId");
+                default: throw Fault("Secured property {0} is not served", propertyName);
+            }
+        }
+
         public User GetUser(string userId)
         {
             XElement user = FindUser(userId);

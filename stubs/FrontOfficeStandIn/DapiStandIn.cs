@@ -72,11 +72,15 @@ namespace FrontOfficeStandIn
             }
         }
 
+        /// <summary>
+        /// Mono's listener loop can sit in a wait of a minute before it sees the close; after two
+        /// seconds the listener is aborted, which frees the URL for a new stand-in at once.
+        /// </summary>
         public void Stop()
         {
             if (host.State == CommunicationState.Opened)
             {
-                host.Close();
+                host.Close(TimeSpan.FromSeconds(2));
             }
             else
             {

@@ -27,6 +27,8 @@ namespace System.Data.SqlServerCe
                 {
                     builder.Database = builder.Database.Substring(0, builder.Database.Length - 4);
                 }
+                // See EnlistTransaction.
+                builder.AutoEnlist = false;
                 Inner.ConnectionString = builder.ConnectionString;
             }
         }
@@ -73,6 +75,16 @@ namespace System.Data.SqlServerCe
         protected override DbTransaction BeginDbTransaction(IsolationLevel isolationLevel)
         {
             return new SqlCeTransaction(this, Inner.BeginTransaction(isolationLevel));
+        }
+
+        /// <summary>
+        /// Joins no System.Transactions transaction. The program opens none, but Mono's WCF leaves
+        /// one as the ambient transaction of the thread that opened a service's listener, and LINQ
+        /// to SQL hands it here when it runs on that thread; joined, the statements would never be
+        /// committed. SubmitChanges then writes without a transaction of its own.
+        /// </summary>
+        public override void EnlistTransaction(Transactions.Transaction transaction)
+        {
         }
 
         protected override DbCommand CreateDbCommand()

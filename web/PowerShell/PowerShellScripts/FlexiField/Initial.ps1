@@ -1,0 +1,2 @@
+# Flexi field (V71): gets $FlexiFieldOperation, $FlexiFieldSettings; answers $FlexiFieldConfiguration, $FlexiFieldData or $FlexiFieldFilters.
+Write-Verbose "$FlexiFieldOperation for field $($FlexiFieldSettings.FieldCode)"

@@ -1,0 +1,2 @@
+# Fulfilment (V80): gets $RequestId, $Parameters, $DirectaApiUri, $FulfillmentHookSettings; answers $FulfillmentHookReturnData.
+Write-Verbose "Fulfilment of request $RequestId"

@@ -1,0 +1,2 @@
+# Request export (V71): gets $RequestId, $AdapterIdentifier, $DirectaApiUri; answers nothing.
+Write-Verbose "Export of request $RequestId"
