@@ -1,6 +1,7 @@
 using System.IO;
 using System.Linq;
 using System.Xml;
+using System.Xml.Linq;
 using Melravik.FrontOffice.Sdk.Services.Dapi.Request.V5;
 using Xunit;
 
@@ -8,7 +9,10 @@ namespace Melravik.Tests
 {
     public class DirectaRequestTests
     {
-        private static readonly string RequestXml = File.ReadAllText(Path.Combine("data", "request-1001.xml"));
+        /// <summary>
+        /// Request 1001 of the sample data: header fields of several types, an item and a supplier.
+        /// </summary>
+        private static readonly string RequestXml = XDocument.Load(Path.Combine("data", "sample-data.xml")).Descendants(XName.Get("bXML", "http://www.melravik.com/Schemas")).First().ToString();
 
         [Fact]
         public void ParsesHeaderFieldsItemsAndSuppliers()
