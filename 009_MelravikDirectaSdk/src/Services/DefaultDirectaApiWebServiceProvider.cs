@@ -287,14 +287,14 @@ namespace Melravik.Directa.Sdk.Services
         }
 
         /// <summary>
-        /// Closes the WCF channel gracefully; if the channel is faulted, Close can itself throw, so
-        /// callers should expect exceptions from Dispose.
+        /// Closes the WCF channel gracefully, or aborts it if it is faulted, where Close would
+        /// throw.
         /// </summary>
         public void Dispose()
         {
             if (directaWS != null)
             {
-                directaWS.Close();
+                if (directaWS.State == System.ServiceModel.CommunicationState.Faulted) directaWS.Abort(); else directaWS.Close();
             }
         }
     }

@@ -75,7 +75,7 @@ namespace Melravik.Directa.Sdk.Services
         [DataMemberAttribute(EmitDefaultValue=false)]
         public List<IntegrationSection> Sections {
             get {
-                return this.SectionsField;
+                return this.SectionsField ?? (this.SectionsField = new List<IntegrationSection>());
             }
             set {
                 this.SectionsField = value;

@@ -35,46 +35,44 @@ namespace Melravik.Directa.Sdk.Xml
 		}
 
 		/// <summary>
-		/// The copied values go into the local h, which is then discarded, so this instance keeps
-		/// null credentials and only the object initializer of the caller sets fields.
+		/// Copies every value of the given header onto this instance.
 		/// </summary>
 		public BXmlMessageHeader(BXmlMessageHeader header)
 		{
-			var h = new BXmlMessageHeader
-			{
-				ToDomain = header.ToDomain,
-				ToIdentity = header.ToIdentity,
-				ToPassword = header.ToPassword,
-				FromDomain = header.FromDomain,
-				FromIdentity = header.FromIdentity,
-				FromPassword = header.FromPassword,
-				SenderDomain = header.SenderDomain,
-				SenderIdentity = header.SenderIdentity,
-				SenderPassword = header.SenderPassword,
-				Version = header.Version,
-				SequenceNumber = header.SequenceNumber,
-                DocumentType = header.DocumentType
-			};
+			ToDomain = header.ToDomain;
+			ToIdentity = header.ToIdentity;
+			ToPassword = header.ToPassword;
+			FromDomain = header.FromDomain;
+			FromIdentity = header.FromIdentity;
+			FromPassword = header.FromPassword;
+			SenderDomain = header.SenderDomain;
+			SenderIdentity = header.SenderIdentity;
+			SenderPassword = header.SenderPassword;
+			Version = header.Version;
+			SequenceNumber = header.SequenceNumber;
+			DocumentType = header.DocumentType;
 		}
 
 		// creates a new XBXmlMessageHeader for a response based on a sent header
 		public static BXmlMessageHeader CreateResponseHeader(BXmlMessageHeader sourceHeader, string documentType,
 			string version)
 		{
-			// Only the swapped From, To and Sender values, the document type and the version are
-			// set here; passwords, the sequence number and the Sender password stay null because
-			// the copy constructor copies nothing onto this instance.
+			// The copy constructor copies every value; the From, To and Sender values (passwords
+			// with them), the document type and the version are then set for the response.
 			var header = new BXmlMessageHeader(sourceHeader)
 			{
 				// response from/to are swapped around
 				FromDomain = sourceHeader.ToDomain,
 				FromIdentity = sourceHeader.ToIdentity,
+				FromPassword = sourceHeader.ToPassword,
 				ToDomain = sourceHeader.FromDomain,
 				ToIdentity = sourceHeader.FromIdentity,
+				ToPassword = sourceHeader.FromPassword,
 
 				// response from/to are swapped around
 				SenderDomain = sourceHeader.ToDomain,
 				SenderIdentity = sourceHeader.ToIdentity,
+				SenderPassword = sourceHeader.ToPassword,
 				DocumentType = documentType,
 				Version = version
 			};

@@ -40,6 +40,7 @@ namespace Melravik.Directa.Sdk.Xml
                 throw new ArgumentException(String.Format("Embedded schema document resource '{0}', does not exist", fileName));
             }
             XmlSchema schema = XmlSchema.Read(objStream, null);
+            objStream.Dispose();
             // Adds the b prefix for the bXML namespace to the loaded schema's namespace
             // declarations.
             schema.Namespaces.Add("b", "http://www.melravik.com/Schemas");

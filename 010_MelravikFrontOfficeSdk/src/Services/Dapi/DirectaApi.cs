@@ -672,10 +672,12 @@ namespace Melravik.FrontOffice.Sdk.Services.Dapi
 
         public void Dispose()
         {
-            // Checks for null because the provider-taking constructor accepts a null provider.
+            // Checks for null because the provider-taking constructor accepts a null provider. A
+            // faulted channel is aborted, as closing it would throw.
             if (Provider != null)
             {
-                Provider.Dispose();
+                var channel = Provider as System.ServiceModel.ICommunicationObject;
+                if (channel != null && channel.State == System.ServiceModel.CommunicationState.Faulted) channel.Abort(); else Provider.Dispose();
             }
         }
     }
