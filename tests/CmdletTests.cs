@@ -92,6 +92,18 @@ namespace Melravik.Tests
         }
 
         [Fact]
+        public void InvokeCommandLineReadsMuchStandardErrorBeforeStandardOutputEnds()
+        {
+            var cmdlet = new InvokeCommandLineCmdlet { FileName = "sh", Arguments = "-c \"head -c 200000 /dev/zero >&2; echo out\"" };
+
+            var run = Task.Run(() => (ProcessResult)cmdlet.Invoke().Cast<object>().Single());
+
+            Assert.True(run.Wait(TimeSpan.FromSeconds(60)));
+            Assert.Equal("out\n", run.Result.StandardOutput);
+            Assert.Equal(200000, run.Result.StandardError.Length);
+        }
+
+        [Fact]
         public void InvokeCommandLineFailsOnAnExitCodeNotListed()
         {
             var cmdlet = new InvokeCommandLineCmdlet { FileName = "sh", Arguments = "-c \"exit 4\"", ValidExitCodes = new List<int> { 3 } };

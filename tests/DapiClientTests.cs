@@ -1,6 +1,7 @@
 using System.Configuration;
 using Melravik.FrontOffice.Sdk.Services.Dapi;
 using Melravik.FrontOffice.Sdk.Services.Dapi.Request.V5;
+using Melravik.FrontOffice.Sdk.Services.Dapi.RequestImport.V80;
 using Xunit;
 
 namespace Melravik.Tests
@@ -26,6 +27,20 @@ namespace Melravik.Tests
             Assert.Equal("4", again.Fields.FindByFieldCode<SingleValueField>("SEATS").Value);
             Assert.Equal("Black", again.RequestItems[0].Fields.FindByFieldCode<SingleValueField>("COLOUR").Value);
             Assert.Equal("Standard", again.Suppliers[0].Fields.FindByFieldCode<SingleValueField>("DELIVERY").Value);
+        }
+
+        [Fact]
+        public void ImportItemRequestKeepsASupplierWhileAnItemInAnotherCaseCarriesItsCode()
+        {
+            var request = new ImportItemRequest("jdoe");
+            var first = request.AddItem("SUP1", "LAPTOP-14", 1);
+            var second = request.AddItem("sup1", "DOCK-1", 1);
+
+            request.RemoveItem(first);
+
+            Assert.Equal("SUP1", second.Supplier.Code);
+            request.RemoveItem(second);
+            Assert.Empty(request.Suppliers);
         }
     }
 }

@@ -13,7 +13,7 @@ namespace Melravik.Tests
         /// Answers one DAPI call on a local port; with a realm, it first asks for Basic credentials.
         /// Gives back the Authorization header of the answered call.
         /// </summary>
-        private static Task<string> ServeOneCall(string prefix, string basicRealm)
+        internal static Task<string> ServeOneCall(string prefix, string basicRealm)
         {
             var listener = new HttpListener();
             listener.Prefixes.Add(prefix);
@@ -71,6 +71,7 @@ namespace Melravik.Tests
         [Theory]
         [InlineData("Url=http://127.0.0.1/dapi.svc")]
         [InlineData("Url=http://127.0.0.1/dapi.svc;AuthType=Kerberos")]
+        [InlineData("Url=http://127.0.0.1/dapi.svc;AuthType=9")]
         [InlineData("AuthType=Anonymous")]
         [InlineData("Url=http://127.0.0.1/dapi.svc;AuthType=Basic")]
         [InlineData("Url=http://127.0.0.1/dapi.svc;AuthType=Certificate;client certificate thumbprint=ab")]

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Configuration;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.ServiceModel;
 using System.ServiceModel.Description;
@@ -91,6 +92,18 @@ namespace Melravik.Tests
             var fault = Assert.ThrowsAny<FaultException>(() => Call<IWebServiceRequestExportHook>(typeof(RequestExportPowerShell), "NoScripts.svc", h => { h.RequestExport(1001, "site", DapiUrl); return null; }));
 
             Assert.Contains("'Initial.ps1' not found in '" + Path.Combine(FileRequest.DataDirectory, "PowerShellScripts", "NoScripts") + "'", fault.Message);
+        }
+
+        [Fact]
+        public void TreeViewChildrenTakeAnOrderingOfThemselves()
+        {
+            var tree = new TreeViewData();
+            tree.AddNode("b", "2");
+            tree.AddNode("a", "1");
+
+            tree.Children = tree.Children.OrderBy(n => n.Text);
+
+            Assert.Equal(new[] { "a", "b" }, tree.Children.Select(n => n.Text));
         }
 
         /// <summary>

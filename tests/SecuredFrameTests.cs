@@ -27,7 +27,7 @@ namespace Melravik.Tests
         {
             var output = new StringWriter();
 
-            var page = Run("SecurityToken=TOKEN-5001&DirectaApiUrl=" + DapiUrl, output);
+            var page = Run("SecurityToken=TOKEN-5001&DirectaApiUrl=" + DapiUrl, output, new FramePage());
 
             var settings = SecuredFrameControl.GetCurrent(page).WebControlSettings;
             Assert.Equal(new[] { "jdoe", "John Doe", "jdoe@melravik.test", "de-DE", "7", "Europe/Berlin", "asmith", "Anna Smith" },
@@ -45,17 +45,44 @@ namespace Melravik.Tests
         {
             string query = onlyGiven == "SecurityToken" ? "SecurityToken=TOKEN-5001" : "DirectaApiUrl=" + DapiUrl;
 
-            var error = Assert.Throws<HttpUnhandledException>(() => Run(query, TextWriter.Null));
+            var error = Assert.Throws<HttpUnhandledException>(() => Run(query, TextWriter.Null, new FramePage()));
 
             Assert.Equal(message, error.InnerException.Message);
+        }
+
+        [Fact]
+        public void SendsTheConfiguredCredentialsToNoAddressFromTheQueryString()
+        {
+            var served = DapiConnectionStringTests.ServeOneCall("http://127.0.0.1:18743/", "dapi");
+
+            Record.Exception(() => Run("SecurityToken=TOKEN-5001&DirectaApiUrl=http://127.0.0.1:18743/dapi.svc", TextWriter.Null, new FramePage { DapiUserName = "dapiuser" }));
+
+            Assert.False(served.Wait(TimeSpan.FromSeconds(2)));
+        }
+
+        /// <summary>
+        /// A script tag on a page without a secured frame takes its website root from the query
+        /// string on the page's own host only.
+        /// </summary>
+        [Theory]
+        [InlineData("/frontoffice/", "/frontoffice/")]
+        [InlineData("http://elsewhere.test/", "websiterootnotfound/")]
+        public void ScriptTagAloneTakesTheQueryStringsRootOnThisHostOnly(string root, string src)
+        {
+            var output = new StringWriter();
+            var page = new Page();
+            page.Init += (sender, e) => page.Controls.Add(new FrontOfficeScriptTag { WebSiteRootQueryStringName = "WebSiteRoot" });
+
+            Run("WebSiteRoot=" + HttpUtility.UrlEncode(root), output, page);
+
+            Assert.Contains("<script type=\"text/javascript\" src=\"" + src + "\"></script>", output.ToString());
         }
 
         /// <summary>
         /// Runs the page for a request of data/Frame.aspx with the query given, writing to output.
         /// </summary>
-        private static Page Run(string query, TextWriter output)
+        private static Page Run(string query, TextWriter output, Page page)
         {
-            var page = new FramePage();
             HttpContext context = FileRequest.CreateContext(Path.Combine(FileRequest.DataDirectory, "Frame.aspx"), query, output);
             context.Handler = page;
             // Mono's ASP.NET maps the request's paths against the web application's, these two.
@@ -81,12 +108,14 @@ namespace Melravik.Tests
         /// </summary>
         private class FramePage : Page
         {
+            public string DapiUserName { get; set; }
+
             protected override void OnInit(EventArgs e)
             {
                 var form = new HtmlForm();
                 Controls.Add(form);
                 form.Controls.Add(new ScriptManager { EnablePartialRendering = false });
-                form.Controls.Add(new SecuredFrameControl());
+                form.Controls.Add(new SecuredFrameControl { DirectaApiUserName = DapiUserName, DirectaApiPassword = "dapipassword" });
                 form.Controls.Add(new FrontOfficeScriptTag { JavaScriptFileName = "Scripts/IframeApi.js" });
                 var script = new HtmlGenericControl("div") { ID = "script" };
                 // The control's own folder, PowerShellScripts\Webcontrol\, is found under MONO_IOMAP=all

@@ -217,12 +217,12 @@ public static class XmlExtensions
 
     /// <summary>
     /// Lazily yields every matching element from the reader's current position onward, including
-    /// one the reader already sits on. Matching compares reader.Name, which carries any prefix, so
-    /// a prefixed element is missed.
+    /// one the reader already sits on. Matching compares reader.LocalName and the namespace, so a
+    /// prefixed element matches too.
     /// </summary>
     public static IEnumerable<XElement> GetXElements(this XmlReader reader, XName elementName)
     {
-        if((reader.NodeType == XmlNodeType.Element) && (reader.Name == elementName.LocalName) && (reader.NamespaceURI == elementName.NamespaceName))
+        if((reader.NodeType == XmlNodeType.Element) && (reader.LocalName == elementName.LocalName) && (reader.NamespaceURI == elementName.NamespaceName))
         {
             // ReadSubtree confines reading to this element; disposing it leaves the outer reader
             // on the element's end tag so the loop carries on after it.
@@ -237,7 +237,7 @@ public static class XmlExtensions
         // Enumeration consumes the reader; it cannot be restarted or run twice.
         while(!reader.EOF && reader.Read())
         {
-            if((reader.NodeType == XmlNodeType.Element) && (reader.Name == elementName.LocalName) && (reader.NamespaceURI == elementName.NamespaceName))
+            if((reader.NodeType == XmlNodeType.Element) && (reader.LocalName == elementName.LocalName) && (reader.NamespaceURI == elementName.NamespaceName))
             {
                 using(XmlReader subReader = reader.ReadSubtree()) 
                 {

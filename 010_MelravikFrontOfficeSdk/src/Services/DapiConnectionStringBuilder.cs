@@ -28,11 +28,12 @@ namespace Melravik.FrontOffice.Sdk.Services
             get
             {
                 // Enum.TryParse with ignoreCase accepts "basic" as Basic; it also accepts a
-                // numeric string, so "2" parses as WindowsIntegrated.
+                // numeric string, so "2" parses as WindowsIntegrated, and a number naming no
+                // member is refused here.
                 var authTypeString = TryGetValueAsString("authtype", string.Empty);
 
                 AuthenticationType type;
-                if( Enum.TryParse(authTypeString, true, out type) )
+                if( Enum.TryParse(authTypeString, true, out type) && Enum.IsDefined(typeof(AuthenticationType), type) )
                     return type;
 
                 // Null means the key is missing or its value names no member; ValidateAndThrow

@@ -33,7 +33,7 @@ namespace Melravik.FrontOffice.Sdk.Web {
 		]
 		public string JavaScriptFileName {
 			get {
-				return ViewState["JavaScriptFileName"] as string;
+				return ViewState["JavaScriptFileName"] as string ?? String.Empty;
 			}
 			set {
 				ViewState["JavaScriptFileName"] = value;
@@ -49,6 +49,11 @@ namespace Melravik.FrontOffice.Sdk.Web {
 				webSiteRoot = securedFrameControl.WebControlSettings.WebSiteRoot;
 			} else {
 				webSiteRoot = Page.Request[WebSiteRootQueryStringName];
+				// A root from the query string is kept only on this page's own host, so that no
+				// script is loaded from an origin the visitor chose.
+				Uri root;
+				if (!String.IsNullOrWhiteSpace(webSiteRoot) && (!Uri.TryCreate(Page.Request.Url, webSiteRoot, out root) || root.Host != Page.Request.Url.Host))
+					webSiteRoot = null;
 			}
 			if (String.IsNullOrWhiteSpace(webSiteRoot))
                 webSiteRoot = "websiterootnotfound";

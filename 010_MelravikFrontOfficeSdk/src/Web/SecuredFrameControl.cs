@@ -90,6 +90,7 @@ namespace Melravik.FrontOffice.Sdk.Web
                 if (DirectaApiConnectionString.IsTrimmedNullOrEmpty())
                 {
                     var apiUrl = DirectaApiUrl;
+                    var userName = DirectaApiUserName;
 
                     if (apiUrl.IsTrimmedNullOrEmpty())
                     {
@@ -98,6 +99,9 @@ namespace Melravik.FrontOffice.Sdk.Web
                         if (apiUrl.IsTrimmedNullOrEmpty())
                         {
                             apiUrl = Page.Request.QueryString[DirectaApiUrlQueryStringName];
+                            // The configured credentials go to a configured address only, not
+                            // to one the query string names.
+                            userName = null;
 
                             if (apiUrl.IsTrimmedNullOrEmpty())
                             {
@@ -106,13 +110,13 @@ namespace Melravik.FrontOffice.Sdk.Web
                         }
                     }
 
-                    if (DirectaApiUserName.IsTrimmedNullOrEmpty())
+                    if (userName.IsTrimmedNullOrEmpty())
                     {
                         dapi = DirectaApi.CreateUsingAnonymousAuthentication(apiUrl);
                     }
                     else
                     {
-                        dapi = DirectaApi.CreateUsingBasicAuthentication(apiUrl, DirectaApiUserName,
+                        dapi = DirectaApi.CreateUsingBasicAuthentication(apiUrl, userName,
                             DirectaApiPassword);
                     }
                 }

@@ -62,10 +62,13 @@ namespace Melravik.FrontOffice.Sdk.Xml
             var headerCopy = new BXmlMessageHeader(sourceHeader);
             headerCopy.FromDomain = sourceHeader.ToDomain;
             headerCopy.FromIdentity = sourceHeader.ToIdentity;
+            headerCopy.FromPassword = sourceHeader.ToPassword;
             headerCopy.ToDomain = sourceHeader.FromDomain;
             headerCopy.ToIdentity = sourceHeader.FromIdentity;
+            headerCopy.ToPassword = sourceHeader.FromPassword;
             headerCopy.SenderDomain = sourceHeader.ToDomain;
             headerCopy.SenderIdentity = sourceHeader.ToIdentity;
+            headerCopy.SenderPassword = sourceHeader.ToPassword;
             headerCopy.DocumentType = documentType;
             headerCopy.Version = version;
             return headerCopy;

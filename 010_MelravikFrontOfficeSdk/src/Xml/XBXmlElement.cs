@@ -99,8 +99,10 @@ namespace Melravik.FrontOffice.Sdk.Xml
                 }
 
                 // Sequences that are not collections are probed by moving to their first item, so
-                // a single-pass or lazy sequence is started here before it is used as content.
+                // a single-pass or lazy sequence is started (and the probe disposed) here before
+                // it is used as content.
                 var enumerator = (item as IEnumerable).GetEnumerator();
+                using (enumerator as IDisposable)
                 if (enumerator.MoveNext() == false)
                 {
                     return null;

@@ -30,6 +30,7 @@ namespace Melravik.FrontOffice.Sdk.Xml
             }
 
             var schema = XmlSchema.Read(schemaStream, null);
+            schemaStream.Dispose();
             schema.Namespaces.Add("b", "http://www.melravik.com/Schemas");
             return schema;
         }

@@ -54,10 +54,9 @@ namespace Melravik.FrontOffice.Sdk.PowerShell.Cmdlets
                 return;
             }
 
-            // Double-checked lookup so concurrent misses run OnCacheMiss once. Locking on the
-            // string only serialises callers holding the same string instance, such as interned
-            // literals.
-            lock (CacheKey)
+            // Double-checked lookup so concurrent misses run OnCacheMiss once. The key is interned
+            // so that callers with equal key text lock the same string instance.
+            lock (string.Intern(CacheKey))
             {
                 cache = MemoryCache.Default.GetCacheItem(CacheKey);
                 if (cache != null)

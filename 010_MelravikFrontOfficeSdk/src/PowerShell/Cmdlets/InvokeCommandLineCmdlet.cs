@@ -47,10 +47,11 @@ namespace Melravik.FrontOffice.Sdk.PowerShell.Cmdlets
             WriteVerbose(string.Format("Invoke-CommandLine call to '{0} {1}'", FileName, Arguments));
 			using (Process proc = Process.Start(procInfo))
 			{
-				// Stdout is read to the end before stderr; a child filling the stderr pipe first
-				// can block both processes.
+				// Stderr is read alongside stdout, so a child filling the stderr pipe first does
+				// not block both processes.
+				var standardError = proc.StandardError.ReadToEndAsync();
 				processResult.StandardOutput = proc.StandardOutput.ReadToEnd();
-				processResult.StandardError = proc.StandardError.ReadToEnd();
+				processResult.StandardError = standardError.Result;
 
 				// Called after the reads so the streams are fully drained before ExitCode is
 				// taken.

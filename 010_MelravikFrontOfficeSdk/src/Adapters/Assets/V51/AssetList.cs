@@ -95,10 +95,9 @@ namespace Melravik.FrontOffice.Sdk.Adapters.Assets.V51 {
 					assets.Filters.StringFilter.Value = stringFilterElm.ElementValue("Value", String.Empty);
 				});
 				var listFilters = filtersElm.Elements("ListFilter").Select(createAssetListFilter).ToList();
-				// Only the first two ListFilter elements are used. The second is used only when
-				// there are exactly two, so with three or more ListFilter2 stays unset.
+				// Only the first two ListFilter elements are used.
 				if (listFilters.Count > 0) assets.Filters.ListFilter1 = listFilters[0];
-				if (listFilters.Count == 2) assets.Filters.ListFilter2 = listFilters[1];
+				if (listFilters.Count > 1) assets.Filters.ListFilter2 = listFilters[1];
 			}
 			var assetsElm = bxmlElm.Element("Assets");
 			if (assetsElm == null) return assets;

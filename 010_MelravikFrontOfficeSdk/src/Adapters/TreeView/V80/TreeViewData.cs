@@ -44,8 +44,9 @@ namespace Melravik.FrontOffice.Sdk.Adapters.TreeView.V80
             // Replaces the children as given; the Parent of the assigned nodes is not changed.
             set
             {
+                var nodes = value.ToList();
                 treeNodes.Clear();
-                treeNodes.AddRange(value);
+                treeNodes.AddRange(nodes);
             }
         }
 

@@ -138,7 +138,7 @@ namespace Melravik.FrontOffice.Sdk.Services.Dapi.Catalogue
 
         public void AddAttribute(string name, string value)
         {
-            Attributes.Add(new ProductAttribute { Name = name, Value = value });
+            (Attributes ?? (Attributes = new List<ProductAttribute>())).Add(new ProductAttribute { Name = name, Value = value });
         }
     }
 }

@@ -116,11 +116,11 @@ namespace Melravik.FrontOffice.Sdk.Services.Dapi.RequestImport.V80
         {
             this.items.Remove(item);
 
-            // The match here is case-sensitive, unlike GetSupplier, so a supplier stays when other
-            // items carry the same code in a different case.
-            if (this.items.Count(i => i.SupplierCode.Equals(item.SupplierCode)) == 0)
+            // The match here ignores case, like GetSupplier, so a supplier stays while other items
+            // carry the same code in a different case.
+            if (this.items.Count(i => i.SupplierCode.Equals(item.SupplierCode, StringComparison.OrdinalIgnoreCase)) == 0)
             {
-                this.suppliers.RemoveAll(s => s.Code.Equals(item.SupplierCode));
+                this.suppliers.RemoveAll(s => s.Code.Equals(item.SupplierCode, StringComparison.OrdinalIgnoreCase));
             }
         }
 
