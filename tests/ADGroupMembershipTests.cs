@@ -128,6 +128,22 @@ namespace Melravik.Tests
         }
 
         [Fact]
+        public void AddUserToGroupQueuesAnItemsGroupAsNamedWithoutAnAppendPath()
+        {
+            frontOffice.Serve("no-ad-append-path.xml");
+            try
+            {
+                Fulfil(new FulfilmentAddUserToGroup(), 3007);
+
+                Assert.Equal(new[] { "cn=Project Falcon" + Groups }, Rows(3007).Select(r => r.ADGroupName));
+            }
+            finally
+            {
+                frontOffice.Serve("sample-data.xml");
+            }
+        }
+
+        [Fact]
         public void AddUserToGroupFaultsForARequestTypeWithoutSection()
         {
             var fault = Assert.ThrowsAny<FaultException>(() => Fulfil(new FulfilmentAddUserToGroup(), 3005));
@@ -162,6 +178,7 @@ namespace Melravik.Tests
         [InlineData(3002, "ewik", "cn=Project Falcon", true, "add to group request processed (no expiry date)", 1, true, true, null)]
         [InlineData(3003, "lholm", "cn=Project Falcon", false, "remove from group request processed", 1, true, true, null)]
         [InlineData(3004, "nobody", "cn=VPN Users", false, "add to group request failed", 2, false, false, null)]
+        [InlineData(3006, "lholm", "cn=VPN Users", false, "add to group request processed", 0, false, false, null)]
         public void ProcessGroupsChangesTheMembershipsWhoseDatesHaveCome(int requestId, string user, string group, bool member, string audit, int audited, bool processedStart, bool processedExpiry, string mobile)
         {
             Fulfil(new FulfilmentAddUserToGroup(), requestId);

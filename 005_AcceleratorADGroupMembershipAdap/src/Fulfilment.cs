@@ -190,7 +190,8 @@ namespace AcceleratorADGroupMembershipAdapterBusinessObjects
             }
 
             // Get attribute AD_GROUP
-            string adGroupName = NormaliseADGroup(product.Attributes.Where(attribute => attribute.Name == "AD_GROUP").First().Value) + adAppendPath;
+            string adGroupName = product.Attributes.Where(attribute => attribute.Name == "AD_GROUP").First().Value;
+            if (adAppendPath.Length > 0) adGroupName = NormaliseADGroup(adGroupName) + adAppendPath;
 
             InsertIntoDB(settings.RequestId, UserHelper.GetUserId(request.RequestedFor.Id), adGroupName, startDate, expiryDate);
             dapi.AddAuditForRequest(request.RequestId, string.Format("Active Directory add to group request queued - Request Type: {0}, Requested By User: {1}, Requested For User: {2}, AD Group: {3}, Start Date: {4}, Expiry Date: {5}", request.RequestType.Name + "(" + request.RequestType.Code + ")", UserHelper.GetUserId(request.RequestedBy.Id), UserHelper.GetUserId(request.RequestedFor.Id), adGroupName, startDate.ToString(), expiryDate.ToString()));

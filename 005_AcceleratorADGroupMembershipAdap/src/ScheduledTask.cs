@@ -51,10 +51,10 @@ namespace AcceleratorADGroupMembershipAdapterBusinessObjects
                         }
                     }
 
-                    // With no expiry date the add is attempted on every pass until it succeeds,
-                    // regardless of start date, and both flags are then set so the row is never
-                    // selected again.
-                    if (record.ExpiryDate == null)
+                    // With no expiry date the add is attempted on every pass once the start date
+                    // has passed, until it succeeds, and both flags are then set so the row is
+                    // never selected again.
+                    if (record.StartDate < DateTime.Now && record.ExpiryDate == null)
                     {
                         try
                         {
