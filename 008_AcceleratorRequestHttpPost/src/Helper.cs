@@ -63,6 +63,8 @@ namespace AcceleratorRequestHttpPost
             var httpResponse = httpClient.PostAsync(dapi.GetIntegrationSettingValue(sectionName, "Endpoint"),
                 new StringContent(xmlRequest)).Result;
 
+            using (httpClient)
+            using (httpResponse)
             // A non-success status throws. Response is then left unset and the reply is never
             // audited.
             if (!httpResponse.IsSuccessStatusCode)
