@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Melravik.FrontOffice.Sdk.Services.Dapi.Request.V5;
 using Melravik.FrontOffice.Sdk.Services.Dapi.Settings;
 using System.DirectoryServices.AccountManagement;
@@ -108,6 +109,7 @@ namespace AcceleratorGetUserADAttributesBusinessObjects
 
                                         var managerPrinciple = System.DirectoryServices.AccountManagement.UserPrincipal.FindByIdentity(pc,
                      System.DirectoryServices.AccountManagement.IdentityType.DistinguishedName, directoryEntry.Properties[setting.Value].Value.ToString());
+                    using (managerPrinciple)
                     if (managerPrinciple != null)
                     {
                       value = $"{ domain }\\{ managerPrinciple.SamAccountName}";
@@ -115,7 +117,7 @@ namespace AcceleratorGetUserADAttributesBusinessObjects
                                     }
                                     else
                                     {
-                                        value = directoryEntry.Properties[setting.Value].Value.ToString();
+                                        value = string.Join(", ", directoryEntry.Properties[setting.Value].Cast<object>());
                                     }
                                 }
 
