@@ -1,6 +1,6 @@
 <%@ Page Language="C#" %>
 <%@ Register TagPrefix="fo" Namespace="Melravik.FrontOffice.Sdk.Web" Assembly="Melravik.FrontOffice.Sdk" %>
-<%-- The secured iframe controls (010 Web) on one page, as the FrontOffice server shows it in an iframe:
+<%-- The secured iframe controls (the SDK's Web) on one page, as the FrontOffice server shows it in an iframe:
      SecuredFrame.aspx?SecurityToken=...&DirectaApiUrl=... --%>
 <script runat="server">
     protected void OpenRequest_Click(object sender, EventArgs e)

@@ -1,6 +1,6 @@
 // Stand-in for the FrontOffice server's DAPI (SOAP API): the service contract it serves. Namespace,
 // contract name, operation and parameter names and the Action/ReplyAction strings are those of the
-// SDK's client contract IDirectaApiProvider (010), with only the operations this repo calls.
+// SDK's client contract IDirectaApiProvider, with only the operations this repo calls.
 using System.ServiceModel;
 using Melravik.FrontOffice.Sdk.Services.Dapi.Catalogue;
 using Melravik.FrontOffice.Sdk.Services.Dapi.Organisation;

@@ -1,5 +1,5 @@
 // Stand-in for SQL Server (under SQL CE's provider names) over MariaDB: the commands LINQ to SQL
-// runs for ADUserGroupDataContext (005), passed on to MySqlConnector. MariaDB's MSSQL sql_mode
+// runs for ADUserGroupDataContext, passed on to MySqlConnector. MariaDB's MSSQL sql_mode
 // (set by SqlCeConnection) takes the [name] quoting as it is; only the identity select after an
 // insert is T-SQL that MariaDB lacks. Parameters are MySqlConnector's own.
 using System.Data.Common;

@@ -1,5 +1,5 @@
 // Stand-in for SQL Server (under SQL CE's provider names) over MariaDB: the connection LINQ to SQL
-// opens for ADUserGroupDataContext (005). It opens a MySqlConnector connection to MariaDB, with the
+// opens for ADUserGroupDataContext. It opens a MySqlConnector connection to MariaDB, with the
 // catalog's ".sdf" ending dropped, and sets MariaDB's MSSQL sql_mode so the T-SQL that LINQ to SQL
 // writes ([name] quoting) is understood.
 using System.Data.Common;

@@ -1,5 +1,5 @@
 // Stand-in for SQL Server (under SQL CE's provider names) over MariaDB: the reader LINQ to SQL
-// materialises ADUserGroup rows (005) from, over MySqlConnector's reader. MariaDB gives bit values
+// materialises ADUserGroup rows from, over MySqlConnector's reader. MariaDB gives bit values
 // and EXISTS tests as integers, so GetBoolean reads 0/1 as bool.
 using System.Collections;
 using System.Data.Common;

@@ -1,6 +1,6 @@
 // Stand-in for SQL Server (under SQL CE's provider names) over MariaDB: LINQ to SQL under Mono
 // asks the provider factory registered as "System.Data.SqlServerCe.3.5" for its connection when
-// the connection string's catalog ends in ".sdf"; ADUserGroupDataContext (005) is its caller.
+// the connection string's catalog ends in ".sdf"; ADUserGroupDataContext is its caller.
 using System.Data.Common;
 
 namespace System.Data.SqlServerCe

@@ -1,5 +1,5 @@
 // Stand-in for SQL Server (under SQL CE's provider names) over MariaDB: the transaction in which
-// LINQ to SQL's SubmitChanges writes ADUserGroup rows (005), a MySqlConnector transaction.
+// LINQ to SQL's SubmitChanges writes ADUserGroup rows, a MySqlConnector transaction.
 using System.Data.Common;
 using MySqlConnector;
 

@@ -1,5 +1,5 @@
 // Stand-in for the attributes of System.DirectoryServices.AccountManagement that map a Principal
-// subclass to the directory (as 005's UserPrincipalEx uses them). DirectoryObjectClass is the
+// subclass to the directory (as the AD group hooks' UserPrincipalEx uses them). DirectoryObjectClass is the
 // objectClass that FindByIdentity searches for the class; the other two only record their value.
 
 namespace System.DirectoryServices.AccountManagement

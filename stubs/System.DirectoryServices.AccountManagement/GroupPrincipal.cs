@@ -1,5 +1,5 @@
 // Stand-in for System.DirectoryServices.AccountManagement.GroupPrincipal: a group, as the AD hooks
-// (005) use it: found by DN, members added or removed, saved. Groups are groupOfNames entries whose
+// use it: found by DN, members added or removed, saved. Groups are groupOfNames entries whose
 // member attribute holds the members' DNs.
 
 namespace System.DirectoryServices.AccountManagement

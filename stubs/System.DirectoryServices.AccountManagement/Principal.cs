@@ -1,5 +1,5 @@
 // Stand-in for System.DirectoryServices.AccountManagement.Principal: a user or group entry of the
-// directory, as the AD hooks (005, 007) use it. A principal found by FindByIdentity holds a Mono
+// directory, as the AD hooks use it. A principal found by FindByIdentity holds a Mono
 // System.DirectoryServices.DirectoryEntry of its entry with the properties loaded (see
 // PrincipalContext for its connection). Changes are staged on the principal and written by Save, each
 // value as a string (Mono's LDAP client writes nothing else).

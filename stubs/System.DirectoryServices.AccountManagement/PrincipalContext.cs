@@ -1,5 +1,5 @@
 // Stand-in for System.DirectoryServices.AccountManagement.PrincipalContext: the directory that the
-// AD hooks (005, 007) open with a domain name, a user name and a password.
+// AD hooks open with a domain name, a user name and a password.
 //
 // Where the directory is: one appSettings key of the application's config,
 //   <add key="AccountManagement.LdapRoot" value="LDAP://127.0.0.1:13389/dc=melravik,dc=test" />

@@ -1,5 +1,5 @@
 // Stand-in for System.DirectoryServices.AccountManagement.UserPrincipal: a user account, as the AD
-// hooks (005, 007) use it: lookup, enabling with an expiry date, group membership test. The
+// hooks use it: lookup, enabling with an expiry date, group membership test. The
 // directory keeps AD's attributes: userAccountControl (flag 2 = disabled, e.g. 512 enabled, 514
 // disabled) and accountExpires (Windows FILETIME in UTC; 0 or 9223372036854775807 = never).
 

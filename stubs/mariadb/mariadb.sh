@@ -1,6 +1,6 @@
 #!/bin/bash
 # Stand-in for the SQL Server that holds ADUserGroupIntegration: a MariaDB server of its own,
-# run without systemd, with the ADUserGroup table (005's ADUserGroup.sql) and a user that logs
+# run without systemd, with the ADUserGroup table (ADUserGroup.sql, beside its DataContext) and a user that logs
 # in over TCP from 127.0.0.1.
 # Usage: mariadb.sh start|stop
 set -e
@@ -15,7 +15,7 @@ DIR="$RUN_DIR/mariadb"
 DATADIR="$DIR/data"
 SOCKET="$DIR/mariadb.sock"
 PIDFILE="$DIR/mariadb.pid"
-SCHEMA="$REPO/005_AcceleratorADGroupMembershipAdap/src/ADUserGroup.sql"
+SCHEMA="$REPO/AcceleratorADGroupMembershipAdapterBusinessObjects/src/ADUserGroup.sql"
 
 client()
 {
