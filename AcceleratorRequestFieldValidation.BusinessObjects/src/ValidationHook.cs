@@ -50,7 +50,7 @@ namespace AcceleratorRequestFieldValidation.BusinessObjects
             // against different rule sets. Rule values are pipe-separated, with the condition name
             // first.
             IntegrationSection validationRuleSet = integrationSettings.FindSection(string.Format("AcceleratorRequestFieldValidation_{0}", ruleSet));
-            IntegrationSection validationMessages = integrationSettings.FindSection(string.Format("AcceleratorRequestFieldValidation_Messages"));
+            IntegrationSection validationMessages = integrationSettings.FindSection("AcceleratorRequestFieldValidation_Messages");
             
             if (validationRuleSet == null)
                 throw new ApplicationException(string.Format("Please configure integration section: AcceleratorRequestFieldValidation_{0}", ruleSet));
