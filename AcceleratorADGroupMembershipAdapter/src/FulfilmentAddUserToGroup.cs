@@ -12,8 +12,8 @@ namespace AcceleratorADGroupMembershipAdapter
         protected override string RequestFulfillment(Melravik.FrontOffice.Sdk.Adapters.Fulfillment.V80.FulfillmentHookSettings settings)
         {
             // Create instance of the object of the current fulfilment
-            Fulfilment objFullilment = new Fulfilment();
-            objFullilment.ProcessADGroupFulfilment(settings);
+            Fulfilment objFulfilment = new Fulfilment();
+            objFulfilment.ProcessADGroupFulfilment(settings);
 
             // A new GUID is made on every call and is not taken from the request or the
             // business-layer result. It is only returned if processing did not throw.
