@@ -171,10 +171,10 @@ namespace AcceleratorADGroupMembershipAdapterBusinessObjects
             // An optional ADAppendPath suffix from the adapter's settings section is appended to
             // the group name; it stays empty if the section or setting is missing.
             string adAppendPath = "";
-            var g = dapi.GetAllIntegrationSettings().FindSection("AcceleratorADGroupMembershipAdapter");
-            if (g != null)
+            var adapterSection = dapi.GetAllIntegrationSettings().FindSection("AcceleratorADGroupMembershipAdapter");
+            if (adapterSection != null)
             {
-                var setting = g.FindSetting("ADAppendPath");
+                var setting = adapterSection.FindSetting("ADAppendPath");
 
                 if (setting != null)
                 {

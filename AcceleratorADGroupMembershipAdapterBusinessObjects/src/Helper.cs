@@ -27,8 +27,7 @@ namespace AcceleratorADGroupMembershipAdapterBusinessObjects
         {
             // The date must be exactly yyyy-MM-dd; any other format throws a FormatException. The
             // result has DateTimeKind Unspecified.
-            DateTime expiryDate = DateTime.ParseExact(dateText + " " + time, "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
-            return expiryDate;
+            return DateTime.ParseExact(dateText + " " + time, "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
         }
     }
 }
