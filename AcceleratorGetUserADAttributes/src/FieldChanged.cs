@@ -13,7 +13,7 @@ namespace AcceleratorGetUserADAttributes
         /// Process a UI field changed.
         /// </summary>
         /// <param name="uIFieldChangedSettings">
-        /// The UI Field Changed SettingsServiceReferenceParameter. Includes user information and the request info.
+        /// The UI Field Changed Settings. Includes user information and the request info.
         /// </param>
         /// <returns>
         /// The <see cref="FieldMessage"/>. Not used.
