@@ -107,12 +107,12 @@ namespace AcceleratorGetUserADAttributesBusinessObjects
                                     if (String.Equals(setting.Value, "manager", StringComparison.OrdinalIgnoreCase))
                                     {
 
-                                        var managerPrinciple = System.DirectoryServices.AccountManagement.UserPrincipal.FindByIdentity(pc,
+                                        var managerPrincipal = System.DirectoryServices.AccountManagement.UserPrincipal.FindByIdentity(pc,
                      System.DirectoryServices.AccountManagement.IdentityType.DistinguishedName, directoryEntry.Properties[setting.Value].Value.ToString());
-                    using (managerPrinciple)
-                    if (managerPrinciple != null)
+                    using (managerPrincipal)
+                    if (managerPrincipal != null)
                     {
-                      value = $"{ domain }\\{ managerPrinciple.SamAccountName}";
+                      value = $"{ domain }\\{ managerPrincipal.SamAccountName}";
                     }
                                     }
                                     else
