@@ -8,7 +8,7 @@ namespace AcceleratorRequestHttpPost
         protected override string RequestFulfillment(FulfillmentHookSettings settings)
         {
             var helper = new Helper();
-            helper.ProcessFulfilement(settings.RequestId, settings.WorkflowActivityInstanceId);
+            helper.ProcessFulfilment(settings.RequestId, settings.WorkflowActivityInstanceId);
 
             // A new GUID is returned on every call. It is not derived from the request or from the
             // reply.

@@ -12,7 +12,7 @@ namespace AcceleratorRequestHttpPost
     {
         public String Response { get; set; }
         
-        public void ProcessFulfilement(int requestId, int? taskId)
+        public void ProcessFulfilment(int requestId, int? taskId)
         {
             var xmlRequest = GetRequestXml(requestId, taskId);
             // The outgoing XML is audited before posting, so it is recorded even if the post
