@@ -151,8 +151,8 @@ namespace Melravik.Directa.Sdk.Services
             // This value is sent as given to GetRequestXmlAsString. Whatever XML comes back is
             // what DirectaRequest.CreateFromXml must parse, so changing the value changes the
             // parser's input.
-            const Int32 includeNullValuedFields = 5;
-            var xml = Provider.GetRequestXmlAsString(requestId, includeNullValuedFields);
+            const Int32 schemaVersion = 5;
+            var xml = Provider.GetRequestXmlAsString(requestId, schemaVersion);
             return DirectaRequest.CreateFromXml(xml);
         }
 
