@@ -108,7 +108,7 @@ namespace Melravik.Directa.Sdk.Services.WseInterop {
             BindingElementCollection bindingCollection = new BindingElementCollection();
 
             // Create the transport binding
-            TransportBindingElement transportBinding = UseSsl ? (TransportBindingElement)new HttpsTransportBindingElement() : new HttpTransportBindingElement();
+            TransportBindingElement transportBinding = UseSsl ? new HttpsTransportBindingElement() : new HttpTransportBindingElement();
             // Only an explicitly set size overrides the transport element's default.
             if (this.maxReceivedMessageSize != null)
                 transportBinding.MaxReceivedMessageSize = this.maxReceivedMessageSize.Value;
