@@ -11,11 +11,11 @@ namespace Melravik.Directa.Sdk.WebServices.AppStore {
         /// The settings must not be null, because their properties are read directly.
         /// </summary>
         public override AppStoreProductHookData GetAppStoreProductHookData(AppStoreProductHookSettings appStoreProductHookSettings) {
-            string getScriptDirectory = PowerShellRunner.GetDefaultScriptRoot(HttpContext.Current.Request.PhysicalPath);
+            string scriptDirectory = PowerShellRunner.GetDefaultScriptRoot(HttpContext.Current.Request.PhysicalPath);
             TraceWriter.Current.StartActivityContext();
-            TraceWriter.Current.AsVerbose("App Store Product adapter begin '{0}'", getScriptDirectory);
+            TraceWriter.Current.AsVerbose("App Store Product adapter begin '{0}'", scriptDirectory);
             try {
-                PowerShellRunner powerShellRunner = new PowerShellRunner(getScriptDirectory);
+                PowerShellRunner powerShellRunner = new PowerShellRunner(scriptDirectory);
                 return powerShellRunner
                     .AddCmdletsFromAssembly(Assembly.GetExecutingAssembly())
                     .AddHttpContextVariables(HttpContext.Current)
@@ -28,13 +28,13 @@ namespace Melravik.Directa.Sdk.WebServices.AppStore {
             } catch (Exception ex) {
                 // Data.Add throws if the key already exists, which would replace the original
                 // exception.
-                ex.Data.Add("ScriptDirectory", getScriptDirectory);
+                ex.Data.Add("ScriptDirectory", scriptDirectory);
                 // Send trace
                 TraceWriter.Current.AsError(ex);
                 // Wrap and throw as a fault
                 throw ex.AsFaultException();
             } finally {
-                TraceWriter.Current.AsVerbose("App Store Product adapter end '{0}'", getScriptDirectory);
+                TraceWriter.Current.AsVerbose("App Store Product adapter end '{0}'", scriptDirectory);
                 // The activity context is finished on success and on failure.
                 TraceWriter.Current.FinishActivityContext();
             }

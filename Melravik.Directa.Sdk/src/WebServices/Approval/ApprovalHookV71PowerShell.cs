@@ -12,12 +12,12 @@ namespace Melravik.Directa.Sdk.WebServices.Approval {
         /// enabled.
         /// </summary>
         protected override void ProcessApprovalHook(int requestId, string clientIdentifier, string directaAPIUrl, int approvalMemberId) {
-            string getScriptDirectory = PowerShellRunner.GetDefaultScriptRoot(HttpContext.Current.Request.PhysicalPath);
+            string scriptDirectory = PowerShellRunner.GetDefaultScriptRoot(HttpContext.Current.Request.PhysicalPath);
             // The activity context is finished in the finally block on every path.
             TraceWriter.Current.StartActivityContext();
-            TraceWriter.Current.AsVerbose("ApprovalHook adapter begin '{0}'", getScriptDirectory);
+            TraceWriter.Current.AsVerbose("ApprovalHook adapter begin '{0}'", scriptDirectory);
             try {
-                new PowerShellRunner(getScriptDirectory)
+                new PowerShellRunner(scriptDirectory)
                    .AddCmdletsFromAssembly(Assembly.GetExecutingAssembly())
                    .AddHttpContextVariables(HttpContext.Current)
                    .AddVariable("AdapterIdentifier", clientIdentifier)
@@ -28,13 +28,13 @@ namespace Melravik.Directa.Sdk.WebServices.Approval {
             } catch (Exception ex) {
                 // Data.Add throws if the key already exists, which would replace the original
                 // exception.
-                ex.Data.Add("ScriptDirectory", getScriptDirectory);
+                ex.Data.Add("ScriptDirectory", scriptDirectory);
                 // Send trace
                 TraceWriter.Current.AsError(ex);
                 // Wrap and throw as a fault
                 throw ex.AsFaultException();
             } finally {
-                TraceWriter.Current.AsVerbose("ApprovalHook adapter end '{0}'", getScriptDirectory);
+                TraceWriter.Current.AsVerbose("ApprovalHook adapter end '{0}'", scriptDirectory);
                 TraceWriter.Current.FinishActivityContext();
             }
         }
