@@ -23,14 +23,14 @@ namespace Melravik.Directa.Sdk.WebServices.Fulfillment
             XBXmlDocument xDoc = XBXmlDocument.Create(xml);
 
             // Reads the bXML root, then its Parameters child.
-            XElement bXmlElement = xDoc.BXmlElement("bXML").BXmlElement("Parameters");
+            XElement parametersElement = xDoc.BXmlElement("bXML").BXmlElement("Parameters");
 
             return new FulfillmentHookSettings()
             {
-                DirectaApiUri = (string)bXmlElement.BXmlElement("DirectaApiUri"),
-                Parameters = bXmlElement.BXmlElementValue("ParameterString"),
-                RequestId = bXmlElement.BXmlElementValue<int?>("RequestId", 0).Value,
-                WorkflowActivityInstanceId = bXmlElement.BXmlElementValue<int?>("WorkflowActivityInstanceId")
+                DirectaApiUri = (string)parametersElement.BXmlElement("DirectaApiUri"),
+                Parameters = parametersElement.BXmlElementValue("ParameterString"),
+                RequestId = parametersElement.BXmlElementValue<int?>("RequestId", 0).Value,
+                WorkflowActivityInstanceId = parametersElement.BXmlElementValue<int?>("WorkflowActivityInstanceId")
             };
         }
     }

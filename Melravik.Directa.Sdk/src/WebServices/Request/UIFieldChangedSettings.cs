@@ -33,27 +33,27 @@ namespace Melravik.Directa.Sdk.WebServices.Request
 
             XBXmlDocument xDoc = XBXmlDocument.Create(xml);
 
-            XElement bXmlElement = xDoc.BXmlElement("bXML").BXmlElement("Parameters");
+            XElement parametersElement = xDoc.BXmlElement("bXML").BXmlElement("Parameters");
 
             return new UIFieldChangedSettings()
             {
-                DirectaApiUri = (string)bXmlElement.BXmlElement("DirectaApiUri"),
-                ClientId = bXmlElement.BXmlElementValue("ClientId"),
-                RequestTypeParameters = bXmlElement.BXmlElementValue("RequestTypeParameterString"),
-                FieldParameters = bXmlElement.BXmlElementValue("FieldParameterString"),
-                CultureCode = bXmlElement.BXmlElementValue("CultureCode"),
-                CurrentUser = RequestXmlDeserializeHelper.CreateUser(bXmlElement.BXmlElement("CurrentUser")),
-                RequestedForUser = RequestXmlDeserializeHelper.CreateUser(bXmlElement.BXmlElement("RequestedForUser")),
-                FieldCode = bXmlElement.BXmlElementValue("FieldCode"),
-                RequestId = bXmlElement.BXmlElementValue<int?>("RequestId"),
-                FieldContainerLevel = bXmlElement.BXmlElementValue<UIFieldChangedContainerLevel?>(
+                DirectaApiUri = (string)parametersElement.BXmlElement("DirectaApiUri"),
+                ClientId = parametersElement.BXmlElementValue("ClientId"),
+                RequestTypeParameters = parametersElement.BXmlElementValue("RequestTypeParameterString"),
+                FieldParameters = parametersElement.BXmlElementValue("FieldParameterString"),
+                CultureCode = parametersElement.BXmlElementValue("CultureCode"),
+                CurrentUser = RequestXmlDeserializeHelper.CreateUser(parametersElement.BXmlElement("CurrentUser")),
+                RequestedForUser = RequestXmlDeserializeHelper.CreateUser(parametersElement.BXmlElement("RequestedForUser")),
+                FieldCode = parametersElement.BXmlElementValue("FieldCode"),
+                RequestId = parametersElement.BXmlElementValue<int?>("RequestId"),
+                FieldContainerLevel = parametersElement.BXmlElementValue<UIFieldChangedContainerLevel?>(
                     "FieldContainerLevel",
                     null,
                     x => (UIFieldChangedContainerLevel)Enum.Parse(typeof(UIFieldChangedContainerLevel), (string)x)),
-                SupplierCode = bXmlElement.BXmlElementValue("SupplierCode"),
-                PartNumber = bXmlElement.BXmlElementValue("PartNumber"),
-                LineNumber = bXmlElement.BXmlElementValue("LineNumber"),
-                BundleId = bXmlElement.BXmlElementValue<int?>("BundleId"),
+                SupplierCode = parametersElement.BXmlElementValue("SupplierCode"),
+                PartNumber = parametersElement.BXmlElementValue("PartNumber"),
+                LineNumber = parametersElement.BXmlElementValue("LineNumber"),
+                BundleId = parametersElement.BXmlElementValue<int?>("BundleId"),
                 
             };
         }
