@@ -15,8 +15,7 @@ namespace Melravik.Directa.Sdk.WebServices.AppStore {
             TraceWriter.Current.StartActivityContext();
             TraceWriter.Current.AsVerbose("App Store Product adapter begin '{0}'", scriptDirectory);
             try {
-                PowerShellRunner powerShellRunner = new PowerShellRunner(scriptDirectory);
-                return powerShellRunner
+                return new PowerShellRunner(scriptDirectory)
                     .AddCmdletsFromAssembly(Assembly.GetExecutingAssembly())
                     .AddHttpContextVariables(HttpContext.Current)
                     .AddVariable("AppStoreProductHookData", new AppStoreProductHookData())

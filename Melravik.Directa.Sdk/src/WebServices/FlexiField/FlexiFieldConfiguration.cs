@@ -200,7 +200,7 @@ namespace Melravik.Directa.Sdk.WebServices.FlexiField
 				return null;
 			}
 
-			var globalisations = new XBXmlElement("Localisations"
+			return new XBXmlElement("Localisations"
 				, localizationData.Select(l => new XBXmlElement("Language"
 					, new XAttribute("code", l.Key)
 					, l.Select(lc => new { colLocData = lc, colData = lc.Column }).Select(a => new XBXmlElement("Column"
@@ -210,8 +210,6 @@ namespace Melravik.Directa.Sdk.WebServices.FlexiField
 						))
 						))
 			);
-
-			return globalisations;
 		}
 	}
 }

@@ -88,8 +88,7 @@ namespace Melravik.Directa.Sdk.WebServices.FlexiField
 				return null;
 			}
 
-			var defaultValueAttribute = new XAttribute("defaultValue", f.DefaultValue);
-			return defaultValueAttribute;
+			return new XAttribute("defaultValue", f.DefaultValue);
 		}
 	}
 }

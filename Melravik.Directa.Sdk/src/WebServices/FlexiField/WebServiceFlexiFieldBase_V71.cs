@@ -38,8 +38,7 @@ namespace Melravik.Directa.Sdk.WebServices.FlexiField
 				flexiFieldConfig = new FlexiFieldConfiguration();
 			}
 
-			string flexiFieldConfigXml = flexiFieldConfig.ToXml();
-			return flexiFieldConfigXml;
+			return flexiFieldConfig.ToXml();
 		}
 
 		/// <summary>
@@ -63,8 +62,7 @@ namespace Melravik.Directa.Sdk.WebServices.FlexiField
 				flexiFieldUserFilters = new FlexiFieldUserFilters();
 			}
 
-			string flexiFieldUserFiltersXml = flexiFieldUserFilters.ToXml();
-			return flexiFieldUserFiltersXml;
+			return flexiFieldUserFilters.ToXml();
 		}
 
 		public virtual FlexiFieldUserFilters GetFlexiFieldUserFilters(FlexiFieldSettings flexiFieldSettings)
@@ -84,8 +82,7 @@ namespace Melravik.Directa.Sdk.WebServices.FlexiField
 				flexiFieldData = new FlexiFieldData();
 			}
 
-			string flexiFieldDataXml = flexiFieldData.ToXml();
-			return flexiFieldDataXml;
+			return flexiFieldData.ToXml();
 		}
 
 		/// <summary>

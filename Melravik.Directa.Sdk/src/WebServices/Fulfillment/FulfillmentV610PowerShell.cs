@@ -23,7 +23,8 @@ namespace Melravik.Directa.Sdk.WebServices.Fulfillment
             {
                 // No Parameters or settings object is passed in. The script receives the raw
                 // request XML as $RequestXml and must parse it itself.
-                var obj = new PowerShellRunner(scriptDirectory)
+                // Returns an empty string unless the script reassigns $FulfillmentHookReturnData.
+                return new PowerShellRunner(scriptDirectory)
                     .AddCmdletsFromAssembly(System.Reflection.Assembly.GetExecutingAssembly())
                     .AddHttpContextVariables(System.Web.HttpContext.Current)
                     .AddVariable("DirectaApiUri", directaApiUri)
@@ -34,9 +35,6 @@ namespace Melravik.Directa.Sdk.WebServices.Fulfillment
                     .AddVariable("RequestXml", requestXml)
                     .Run(null, null, "Initial.ps1")
                     .GetVariableValue<String>("FulfillmentHookReturnData");
-
-                // Returns an empty string unless the script reassigns $FulfillmentHookReturnData.
-                return obj;
             }
             catch (Exception exception)
             {

@@ -24,7 +24,7 @@ namespace Melravik.Directa.Sdk.WebServices.Fulfillment
             {
                 // Only the executing assembly's cmdlets are loaded here, unlike the FlexiField
                 // hooks, which also load the SDK cmdlet assembly.
-                var obj = new PowerShellRunner(scriptDirectory)
+                return new PowerShellRunner(scriptDirectory)
                     .AddCmdletsFromAssembly(System.Reflection.Assembly.GetExecutingAssembly())
                     .AddHttpContextVariables(System.Web.HttpContext.Current)
                     .AddVariable("DirectaApiUri", settings.DirectaApiUri)
@@ -34,8 +34,6 @@ namespace Melravik.Directa.Sdk.WebServices.Fulfillment
                     .AddVariable("FulfillmentHookSettings", settings)
                     .Run(null, null, "Initial.ps1")
                     .GetVariableValue<String>("FulfillmentHookReturnData");
-
-                return obj;
             }
             catch (Exception exception)
             {
