@@ -158,18 +158,18 @@ namespace Melravik.Directa.Sdk.Xml
 					ToDomain = XmlExtensions.BXmlElement(bxml, "To", "Credentials").Attribute("Domain").Value,
 					ToIdentity = XmlExtensions.BXmlElement(bxml, "To", "Credentials", "Identity").Value,
 					ToPassword =
-							XmlExtensions.BXmlElementValue((XContainer) XmlExtensions.BXmlElement(bxml, "To", "Credentials"), "Password", string.Empty),
+							XmlExtensions.BXmlElementValue(XmlExtensions.BXmlElement(bxml, "To", "Credentials"), "Password", string.Empty),
 
 					FromDomain = XmlExtensions.BXmlElement(bxml, "From", "Credentials").Attribute("Domain").Value,
 					FromIdentity = XmlExtensions.BXmlElement(bxml, "From", "Credentials", "Identity").Value,
 					FromPassword =
-							XmlExtensions.BXmlElementValue((XContainer) XmlExtensions.BXmlElement(bxml, "From", "Credentials"), "Password", string.Empty),
+							XmlExtensions.BXmlElementValue(XmlExtensions.BXmlElement(bxml, "From", "Credentials"), "Password", string.Empty),
 
 					SenderDomain = XmlExtensions.BXmlElement(bxml, "Sender", "Credentials").Attribute("Domain").Value,
 					SenderIdentity = XmlExtensions.BXmlElement(bxml, "Sender", "Credentials", "Identity").Value,
 					SenderPassword =
 							XmlExtensions
-                            .BXmlElementValue((XContainer)XmlExtensions.BXmlElement(bxml, "Sender", "Credentials"), "Password", string.Empty)
+                            .BXmlElementValue(XmlExtensions.BXmlElement(bxml, "Sender", "Credentials"), "Password", string.Empty)
 				};
 
 				// MessageInfo is looked up under Header here, but directly under bXML in the else
@@ -177,10 +177,10 @@ namespace Melravik.Directa.Sdk.Xml
 				messageinfo = XmlExtensions.BXmlElement(bxml, "MessageInfo");
 				if (messageinfo != null)
 				{
-					header.DocumentType = XmlExtensions.BXmlElementValue((XContainer) messageinfo, "DocumentType", string.Empty);
-					header.SequenceNumber = XmlExtensions.BXmlElementValue((XContainer) messageinfo, "SequenceNo", string.Empty);
-					header.CreatedDateTime = XmlExtensions.BXmlElementValue((XContainer) messageinfo, "CreatedDateTime", (DateTime?) null);
-					header.Version = XmlExtensions.BXmlElementValue((XContainer) messageinfo, "Version", string.Empty);
+					header.DocumentType = XmlExtensions.BXmlElementValue(messageinfo, "DocumentType", string.Empty);
+					header.SequenceNumber = XmlExtensions.BXmlElementValue(messageinfo, "SequenceNo", string.Empty);
+					header.CreatedDateTime = XmlExtensions.BXmlElementValue(messageinfo, "CreatedDateTime", (DateTime?) null);
+					header.Version = XmlExtensions.BXmlElementValue(messageinfo, "Version", string.Empty);
 				}
 
 				MessageHeader = header;
@@ -195,10 +195,10 @@ namespace Melravik.Directa.Sdk.Xml
 				if (messageinfo != null)
 				{
 					var header = new BXmlMessageInfo();
-					header.DocumentType = XmlExtensions.BXmlElementValue((XContainer) messageinfo, "DocumentType", string.Empty);
-					header.SequenceNumber = XmlExtensions.BXmlElementValue((XContainer) messageinfo, "SequenceNo", string.Empty);
-					header.CreatedDateTime = XmlExtensions.BXmlElementValue((XContainer) messageinfo, "CreatedDateTime", (DateTime?) null);
-					header.Version = XmlExtensions.BXmlElementValue((XContainer) messageinfo, "Version", string.Empty);
+					header.DocumentType = XmlExtensions.BXmlElementValue(messageinfo, "DocumentType", string.Empty);
+					header.SequenceNumber = XmlExtensions.BXmlElementValue(messageinfo, "SequenceNo", string.Empty);
+					header.CreatedDateTime = XmlExtensions.BXmlElementValue(messageinfo, "CreatedDateTime", (DateTime?) null);
+					header.Version = XmlExtensions.BXmlElementValue(messageinfo, "Version", string.Empty);
 					MessageInfo = header;
 				}
 			}
