@@ -147,34 +147,34 @@ namespace Melravik.Directa.Sdk.Xml
 			// A Header element means full credentials are expected; a missing To, From or Sender
 			// Credentials block or a missing Domain attribute or Identity element throws
 			// NullReferenceException.
-			XElement bxml = Element("bXML", "Header");
-			if (bxml != null)
+			XElement headerElement = Element("bXML", "Header");
+			if (headerElement != null)
 			{
 				// get the header information if it's there
 				messageinfo = null;
 
 				var header = new BXmlMessageHeader
 				{
-					ToDomain = XmlExtensions.BXmlElement(bxml, "To", "Credentials").Attribute("Domain").Value,
-					ToIdentity = XmlExtensions.BXmlElement(bxml, "To", "Credentials", "Identity").Value,
+					ToDomain = XmlExtensions.BXmlElement(headerElement, "To", "Credentials").Attribute("Domain").Value,
+					ToIdentity = XmlExtensions.BXmlElement(headerElement, "To", "Credentials", "Identity").Value,
 					ToPassword =
-							XmlExtensions.BXmlElementValue(XmlExtensions.BXmlElement(bxml, "To", "Credentials"), "Password", string.Empty),
+							XmlExtensions.BXmlElementValue(XmlExtensions.BXmlElement(headerElement, "To", "Credentials"), "Password", string.Empty),
 
-					FromDomain = XmlExtensions.BXmlElement(bxml, "From", "Credentials").Attribute("Domain").Value,
-					FromIdentity = XmlExtensions.BXmlElement(bxml, "From", "Credentials", "Identity").Value,
+					FromDomain = XmlExtensions.BXmlElement(headerElement, "From", "Credentials").Attribute("Domain").Value,
+					FromIdentity = XmlExtensions.BXmlElement(headerElement, "From", "Credentials", "Identity").Value,
 					FromPassword =
-							XmlExtensions.BXmlElementValue(XmlExtensions.BXmlElement(bxml, "From", "Credentials"), "Password", string.Empty),
+							XmlExtensions.BXmlElementValue(XmlExtensions.BXmlElement(headerElement, "From", "Credentials"), "Password", string.Empty),
 
-					SenderDomain = XmlExtensions.BXmlElement(bxml, "Sender", "Credentials").Attribute("Domain").Value,
-					SenderIdentity = XmlExtensions.BXmlElement(bxml, "Sender", "Credentials", "Identity").Value,
+					SenderDomain = XmlExtensions.BXmlElement(headerElement, "Sender", "Credentials").Attribute("Domain").Value,
+					SenderIdentity = XmlExtensions.BXmlElement(headerElement, "Sender", "Credentials", "Identity").Value,
 					SenderPassword =
 							XmlExtensions
-                            .BXmlElementValue(XmlExtensions.BXmlElement(bxml, "Sender", "Credentials"), "Password", string.Empty)
+                            .BXmlElementValue(XmlExtensions.BXmlElement(headerElement, "Sender", "Credentials"), "Password", string.Empty)
 				};
 
 				// MessageInfo is looked up under Header here, but directly under bXML in the else
 				// branch, matching the two shapes CreateHeader writes.
-				messageinfo = XmlExtensions.BXmlElement(bxml, "MessageInfo");
+				messageinfo = XmlExtensions.BXmlElement(headerElement, "MessageInfo");
 				if (messageinfo != null)
 				{
 					header.DocumentType = XmlExtensions.BXmlElementValue(messageinfo, "DocumentType", string.Empty);
