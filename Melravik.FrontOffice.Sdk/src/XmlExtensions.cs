@@ -28,10 +28,10 @@ public static class XmlExtensions
     public static void BXmlElementIfExists(this XContainer container, string name, Action<XElement> exists)
     {
 
-        XElement eye = container.Element(XBXmlDocument.DefXmlns + name);
-        if (eye != null)
+        XElement element = container.Element(XBXmlDocument.DefXmlns + name);
+        if (element != null)
         {
-            exists(eye);
+            exists(element);
         }
     }
 
@@ -106,12 +106,12 @@ public static class XmlExtensions
         return default(T);
     }
 
-    public static void IfElement(this XContainer container, string name, Action<XElement> element)
+    public static void IfElement(this XContainer container, string name, Action<XElement> exists)
     {
-        XElement element2 = container.Element(name);
-        if (element2 != null)
+        XElement element = container.Element(name);
+        if (element != null)
         {
-            element(element2);
+            exists(element);
         }
     }
 
@@ -203,9 +203,9 @@ public static class XmlExtensions
         return value.ToString().ToLower();
     }
 
-    public static void WriteCDataElement(this XmlWriter writer, string elemntName, string value)
+    public static void WriteCDataElement(this XmlWriter writer, string elementName, string value)
     {
-        writer.WriteStartElement(elemntName);
+        writer.WriteStartElement(elementName);
         writer.WriteCData(value);
         writer.WriteEndElement();
     }
