@@ -40,10 +40,9 @@ namespace Melravik.FrontOffice.Sdk.Services.Dapi
             // Build 100 and Revision 1800 give the base plus 100 days plus 3600 seconds, one hour
             // into the hundred-and-first day. TicksPerDay is a long, so the products are computed
             // as long.
-            DateTime BuildDateTime = new DateTime(2000, 1, 1)
+            return new DateTime(2000, 1, 1)
                 .Add(new TimeSpan(TimeSpan.TicksPerDay * version.Build))
                 .Add(new TimeSpan(TimeSpan.TicksPerSecond * 2 * version.Revision)); // Data quantized at 2-second intervals
-            return BuildDateTime;                
         }
 
         /// <summary>

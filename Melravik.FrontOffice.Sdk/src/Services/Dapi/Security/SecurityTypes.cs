@@ -44,7 +44,7 @@ namespace Melravik.FrontOffice.Sdk.Services.Dapi.Security
         private SecuredPropertyValue Find(string name)
         {
             // A property with a null Name throws NullReferenceException during the search.
-            return Properties.FirstOrDefault(s => s.Name.Equals(name.ToString(), StringComparison.OrdinalIgnoreCase));
+            return Properties.FirstOrDefault(s => s.Name.Equals(name, StringComparison.OrdinalIgnoreCase));
         }
 
         public string this[DirectaApi.SecuredPropertyName name]

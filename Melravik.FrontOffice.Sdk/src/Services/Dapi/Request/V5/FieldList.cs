@@ -36,10 +36,7 @@ namespace Melravik.FrontOffice.Sdk.Services.Dapi.Request.V5
                 var field = this.FindByFieldCode(fieldCode);
                 if (field != null)
                 {
-                    // Both branches give the same object, so a field is always returned as it is,
-                    // whatever its type.
-                    var singleValueField = field as SingleValueField;
-                    result = singleValueField == null ? (object)field : singleValueField;
+                    result = field;
                     return true;
                 }
             }
@@ -154,12 +151,12 @@ namespace Melravik.FrontOffice.Sdk.Services.Dapi.Request.V5
 
         public IEnumerator<Field> GetEnumerator()
         {
-            return (IEnumerator<Field>)fields.GetEnumerator();
+            return fields.GetEnumerator();
         }
 
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
         {
-            return (System.Collections.IEnumerator)fields.GetEnumerator();
+            return fields.GetEnumerator();
         }
     }
 }
