@@ -332,20 +332,20 @@ namespace Melravik.FrontOffice.Sdk.Services.Dapi.Messaging
         /// entry. The first match is updated in place, otherwise a new entry is appended. A null
         /// culture code matches an entry whose code is null.
         /// </summary>
-        private void SetLocalisedString(List<LocalisedString> localisedStrings, string cultureCode, string title)
+        private void SetLocalisedString(List<LocalisedString> localisedStrings, string cultureCode, string text)
         {
             LocalisedString localisedString =
                 localisedStrings.FirstOrDefault(
                     l => string.Equals(l.CultureCode, cultureCode, StringComparison.OrdinalIgnoreCase));
             if (localisedString == null)
             {
-                localisedStrings.Add(new LocalisedString {CultureCode = cultureCode, Text = title});
+                localisedStrings.Add(new LocalisedString {CultureCode = cultureCode, Text = text});
             }
             else
             {
                 // A null text is stored as given, and GetForCulture then returns null instead of
                 // the default text. To fall back to the default, remove the entry instead.
-                localisedString.Text = title;
+                localisedString.Text = text;
             }
         }
 

@@ -8,15 +8,15 @@ namespace Melravik.FrontOffice.Sdk.Services.Dapi.Security
         /// <summary>
         /// Reads a JSON string array of rights. A null, empty or whitespace value gives no rights.
         /// </summary>
-        public static AccessRights AsAccessRights(this string securedPropertValue)
+        public static AccessRights AsAccessRights(this string securedPropertyValue)
         {
-            if (securedPropertValue.IsTrimmedNullOrEmpty())
+            if (securedPropertyValue.IsTrimmedNullOrEmpty())
             {
                 return new AccessRights();
             }
 
             // Text that is not a JSON string array makes the deserializer throw.
-            return new AccessRights(JsonConvert.DeserializeObject<string[]>(securedPropertValue));
+            return new AccessRights(JsonConvert.DeserializeObject<string[]>(securedPropertyValue));
         }
     }
 }

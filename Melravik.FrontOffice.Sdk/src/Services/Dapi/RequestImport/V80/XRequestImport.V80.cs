@@ -275,8 +275,8 @@ namespace Melravik.FrontOffice.Sdk.Services.Dapi.RequestImport.V80
                 {
                     foreach (XElement userField in userFields.BXmlElements("UserField"))
                     {
-                        var fieldcode = userField.BXmlElement("FieldCode");
-                        if (fieldcode == null)
+                        var fieldCode = userField.BXmlElement("FieldCode");
+                        if (fieldCode == null)
                         {
                             throw new ArgumentException("Expected element '{0}' not found".FormatValue(userField.Path() + "/FieldCode"));
                         }
@@ -285,7 +285,7 @@ namespace Melravik.FrontOffice.Sdk.Services.Dapi.RequestImport.V80
                         {
                             // Goes through SetField, so a code repeated in the XML, in any case,
                             // keeps only the last value.
-                            singleValueType.BXmlElementIfExistsElse("Value", value => fieldCollection.SetField((string)fieldcode, (string)value), path =>
+                            singleValueType.BXmlElementIfExistsElse("Value", value => fieldCollection.SetField((string)fieldCode, (string)value), path =>
                             {
                                 throw new ArgumentException("Expected element '{0}' not found".FormatValue(path));
                             });
