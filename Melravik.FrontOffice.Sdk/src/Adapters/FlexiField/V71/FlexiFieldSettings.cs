@@ -60,46 +60,46 @@ namespace Melravik.FrontOffice.Sdk.Adapters.FlexiField.V71
 
             var doc = XBXmlDocument.Create(xml);
 
-            var flexiFieldSettings = doc.BXmlElement("bXML")
+            var parametersElement = doc.BXmlElement("bXML")
                 .BXmlElement("Parameters");
 
             // Optional text elements default to an empty string and optional numbers to null;
             // DirectaApiUri is read by a direct cast with no default.
             return new FlexiFieldSettings
             {
-                DirectaApiUri = (string)flexiFieldSettings.BXmlElement("DirectaApiUri"),
-                ClientId = flexiFieldSettings.BXmlElementValue("ClientId", String.Empty),
-                Parameters = flexiFieldSettings.BXmlElementValue("ParameterString", String.Empty),
-                CultureCode = flexiFieldSettings.BXmlElementValue("CultureCode", String.Empty),
+                DirectaApiUri = (string)parametersElement.BXmlElement("DirectaApiUri"),
+                ClientId = parametersElement.BXmlElementValue("ClientId", String.Empty),
+                Parameters = parametersElement.BXmlElementValue("ParameterString", String.Empty),
+                CultureCode = parametersElement.BXmlElementValue("CultureCode", String.Empty),
 
-                CurrentUser = RequestXmlDeserializeHelper.CreateUser(flexiFieldSettings.BXmlElement("CurrentUser")),
-                RequestedForUser = RequestXmlDeserializeHelper.CreateUser(flexiFieldSettings.BXmlElement("RequestedForUser")),
+                CurrentUser = RequestXmlDeserializeHelper.CreateUser(parametersElement.BXmlElement("CurrentUser")),
+                RequestedForUser = RequestXmlDeserializeHelper.CreateUser(parametersElement.BXmlElement("RequestedForUser")),
 
-                FieldCode = flexiFieldSettings.BXmlElementValue("FieldCode", String.Empty),
-                RequestId = flexiFieldSettings.BXmlElementValue<int?>("RequestId", null),
-                FieldContainerLevel = flexiFieldSettings.BXmlElementValue<FlexiFieldContainerLevel?>("FieldContainerLevel", null,
+                FieldCode = parametersElement.BXmlElementValue("FieldCode", String.Empty),
+                RequestId = parametersElement.BXmlElementValue<int?>("RequestId", null),
+                FieldContainerLevel = parametersElement.BXmlElementValue<FlexiFieldContainerLevel?>("FieldContainerLevel", null,
                     e => (FlexiFieldContainerLevel)Enum.Parse(typeof(FlexiFieldContainerLevel), (string)e)
                 ),
-                SupplierCode = flexiFieldSettings.BXmlElementValue("SupplierCode", String.Empty),
-                PartNumber = flexiFieldSettings.BXmlElementValue("PartNumber", String.Empty),
-                LineNumber = flexiFieldSettings.BXmlElementValue("LineNumber", String.Empty),
-                BundleId = flexiFieldSettings.BXmlElementValue<int?>("BundleId", null),
-                SearchString = flexiFieldSettings.BXmlElementValue("SearchString", String.Empty),
+                SupplierCode = parametersElement.BXmlElementValue("SupplierCode", String.Empty),
+                PartNumber = parametersElement.BXmlElementValue("PartNumber", String.Empty),
+                LineNumber = parametersElement.BXmlElementValue("LineNumber", String.Empty),
+                BundleId = parametersElement.BXmlElementValue<int?>("BundleId", null),
+                SearchString = parametersElement.BXmlElementValue("SearchString", String.Empty),
 
-                UserFilters = flexiFieldSettings.BXmlElementValue("UserFilters", new FlexiFieldSettingFilters(), e =>
+                UserFilters = parametersElement.BXmlElementValue("UserFilters", new FlexiFieldSettingFilters(), e =>
                 {
-                    var f = new FlexiFieldSettingFilters();
+                    var filters = new FlexiFieldSettingFilters();
                     // Every Filter element must carry an id attribute; a missing one throws when
                     // read.
-                    f.AddRange(e.BXmlElements("Filter").Select(f1 => new FlexiFieldSettingFilter
+                    filters.AddRange(e.BXmlElements("Filter").Select(filterElement => new FlexiFieldSettingFilter
                     {
-                        Id = f1.Attribute("id").Value,
-                        Value = (string)f1
+                        Id = filterElement.Attribute("id").Value,
+                        Value = (string)filterElement
                     }));
-                    return f;
+                    return filters;
                 }),
 
-                Paging = flexiFieldSettings.BXmlElementValue<FlexiFieldPaging>("Paging", null, e=>
+                Paging = parametersElement.BXmlElementValue<FlexiFieldPaging>("Paging", null, e=>
                     new FlexiFieldPaging
 				    {
                         PageRequired = (int)e.BXmlElement("PageRequired"),
