@@ -27,7 +27,7 @@ namespace Melravik.FrontOffice.Sdk.Adapters.Assets.V51
 				// The script fills the supplied AssetList and overwrites TotalRecords; both are
 				// read back by name after it runs, so renaming a variable here breaks existing
 				// scripts.
-				var handler = new PowerShellRunner( scriptRoot )
+				var runner = new PowerShellRunner( scriptRoot )
 					.AddCmdletsFromAssembly( Assembly.GetExecutingAssembly() )
 					.AddHttpContextVariables( HttpContext.Current )
 					.AddVariable( "AssetList", new AssetList() )
@@ -46,9 +46,9 @@ namespace Melravik.FrontOffice.Sdk.Adapters.Assets.V51
 					.AddVariable( "TotalRecords", 0 )
 					.Run( null, null, "Initial.ps1" );
 
-				totalRecords = handler.GetVariableValue<int>( "TotalRecords" );
+				totalRecords = runner.GetVariableValue<int>( "TotalRecords" );
 
-				return handler.GetVariableValue<AssetList>( "AssetList" );
+				return runner.GetVariableValue<AssetList>( "AssetList" );
 			}
 			catch ( Exception exception )
 			{

@@ -25,7 +25,7 @@ namespace Melravik.FrontOffice.Sdk.Adapters.Catalog.V1
             try
             {
                 var catalogData = new CatalogData();
-                var runspace = new PowerShellRunner(workingDirectory)
+                var runner = new PowerShellRunner(workingDirectory)
                     .AddCmdletsFromAssembly(typeof(GetDapiIntegrationSettingsCmdlet).Assembly)
                     .AddCmdletsFromAssembly(MethodBase.GetCurrentMethod().DeclaringType.Assembly)
                     .AddHttpContextVariables(HttpContext.Current)
@@ -35,11 +35,11 @@ namespace Melravik.FrontOffice.Sdk.Adapters.Catalog.V1
                     .AddVariable("CatalogData", catalogData)
                     .Run(scriptCommand: "Initial.ps1");
 
-                theresMore = runspace.GetVariableValue<bool>("TheresMore");
-                optionalState = runspace.GetVariableValue<string>("OptionalState");
+                theresMore = runner.GetVariableValue<bool>("TheresMore");
+                optionalState = runner.GetVariableValue<string>("OptionalState");
                 // The script may replace CatalogData, including with null, which the base class
                 // turns into an empty catalog.
-                return runspace.GetVariableValue<CatalogData>("CatalogData");
+                return runner.GetVariableValue<CatalogData>("CatalogData");
             }
             catch (Exception ex)
             {
