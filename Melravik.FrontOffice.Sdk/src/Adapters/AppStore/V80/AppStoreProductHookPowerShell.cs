@@ -26,7 +26,7 @@ namespace Melravik.FrontOffice.Sdk.Adapters.AppStore.V80 {
 				// The script receives an empty data object through the AppStoreProductHookData
 				// variable and fills it; whatever the variable holds after Initial.ps1 runs is
 				// returned.
-				var appStoreProductHookData = new PowerShellRunner(scriptDirectory)
+				return new PowerShellRunner(scriptDirectory)
 					.AddCmdletsFromAssembly(Assembly.GetExecutingAssembly())
 					.AddHttpContextVariables(HttpContext.Current)
 					.AddVariable("AppStoreProductHookData", new AppStoreProductHookData())
@@ -35,7 +35,6 @@ namespace Melravik.FrontOffice.Sdk.Adapters.AppStore.V80 {
 					.AddVariable("Parameters", appStoreProductHookSettings.Parameters)
 					.Run(null, null, "Initial.ps1", null)
 					.GetVariableValue<AppStoreProductHookData>("AppStoreProductHookData");
-				return appStoreProductHookData;
 			}
 			catch (Exception exception) {
 				// Exception.Data.Add throws if the key is already present, which would replace the

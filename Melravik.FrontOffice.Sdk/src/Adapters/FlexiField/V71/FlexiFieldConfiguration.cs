@@ -185,7 +185,7 @@ namespace Melravik.FrontOffice.Sdk.Adapters.FlexiField.V71
 
 			// Within a language, Heading is written only when it is non-blank and Width only when
 			// it has a value, so a localization can override just one of them.
-			var localisations = new XBXmlElement("Localisations",
+			return new XBXmlElement("Localisations",
 				localizations.Select(l => new XBXmlElement("Language",
 					new XAttribute("code", l.Key),
 
@@ -196,7 +196,6 @@ namespace Melravik.FrontOffice.Sdk.Adapters.FlexiField.V71
 					))
 				))
 			);
-			return localisations;
 		}
 
 	}

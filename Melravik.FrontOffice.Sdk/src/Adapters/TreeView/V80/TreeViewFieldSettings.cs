@@ -73,7 +73,7 @@ namespace Melravik.FrontOffice.Sdk.Adapters.TreeView.V80
             // Expects the parameters under bXML/Parameters.
             XElement parametersElement = document.BXmlElement("bXML").BXmlElement("Parameters");
 
-            TreeViewFieldSettings result = new TreeViewFieldSettings
+            return new TreeViewFieldSettings
             {
                 DirectaApiUri = (string)parametersElement.BXmlElement("DirectaApiUri"),
                 ClientId = parametersElement.BXmlElementValue("ClientId", string.Empty),
@@ -91,8 +91,6 @@ namespace Melravik.FrontOffice.Sdk.Adapters.TreeView.V80
                 SearchString = parametersElement.BXmlElementValue("SearchString", string.Empty),
                 SelectedValuePath = parametersElement.BXmlElementValue("SelectedValuePath", string.Empty),
             };
-
-            return result;
         }
     }
 }
