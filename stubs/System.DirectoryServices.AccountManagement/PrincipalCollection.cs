@@ -1,6 +1,6 @@
 // Stand-in for System.DirectoryServices.AccountManagement.PrincipalCollection: a group's members, as
-// the AD group hooks change them (Add, Remove). Changes are kept until the group is saved, which writes them to the
-// group's member attribute (the members' DNs).
+// the AD group hooks change them (Add, Remove). Changes are kept until the group is saved, which
+// writes them to the group's member attribute (the members' DNs).
 
 using System.Collections.Generic;
 
